@@ -14,6 +14,11 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         private static byte[] _oem2AnsiTable;
         private static byte[] _ansi2OemTable;
 
+        static EncodingNavisionHelper()
+        {
+            createTables();
+        }
+
         #region Create Tables
 
 		private static void createTables()

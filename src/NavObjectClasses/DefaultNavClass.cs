@@ -328,19 +328,18 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       public static class Form
       {
         /// <summary>
-        /// Form has the largest object-level set, eighteen constants. When matching text against
-        /// these names, use the string values, not the identifiers.
+        /// Form has the largest object-level set, eighteen constants.
         /// </summary>
         public const string OnInit = "OnInit";
         public const string OnOpenForm = "OnOpenForm";
         public const string OnCloseForm = "OnCloseForm";
-        public const string OnQueryCloseForm = "OnCloseQueryForm";
+        public const string OnQueryCloseForm = "OnQueryCloseForm";
         public const string OnActivateForm = "OnActivateForm";
         public const string OnDectivateForm = "OnDeactivateForm";
         public const string OnFindRecord = "OnFindRecord";
         public const string OnNextRecord = "OnNextRecord";
         public const string OnAfterGetRecord = "OnAfterGetRecord";
-        public const string OnAfterGetCurrRecord = "OnAfterCurrRecord";
+        public const string OnAfterGetCurrRecord = "OnAfterGetCurrRecord";
         public const string OnBeforePutRecord = "OnBeforePutRecord";
         public const string OnNewRecord = "OnNewRecord";
         public const string OnInsertRecord = "OnInsertRecord";

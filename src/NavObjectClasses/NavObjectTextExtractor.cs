@@ -45,7 +45,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     line = string.Empty;
                 }
 
-                if (i == navObjects.Count - 1)
+                if (i == navObjects.Count(navObject2 => navObject2.Type == type) - 1)
                 {
                     returnValue += navObject.ID;
                     line += navObject.ID;
@@ -372,6 +372,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         time = string.Empty;
                         versionList = string.Empty;
                         modified = string.Empty;
+                        modifiedBool = false;
 
                         filename = f.Substring(0, f.IndexOf(' '));
                         name = f.Replace(filename + " ", "");
@@ -660,6 +661,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             Date = objectDate,
                             Time = objectTime,
                             Fields = navObjectFields,
+                            FieldGroups = navObjectFieldGroups,
                             Keys = navObjectKeys,
                             Variables = navObjectGlobalVariables,
                             Functions = navObjectFunctions,
@@ -805,7 +807,8 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 }
 
                 // Prüfen ob ein Subblock vom eigenen Block gefunden wird
-                foreach (var subBlock in activeBlock.SubBlock.Where(subBlock => str[i].StartsWith(subBlock.Name) && str[i + 1].StartsWith(subBlock.BlockBeginString)))
+                var line = i;
+                foreach (var subBlock in activeBlock.SubBlock.Where(subBlock => str[line].StartsWith(subBlock.Name) && str[line + 1].StartsWith(subBlock.BlockBeginString)))
                 {
                     // A sub-block starts where its name line is followed by its begin string, as
                     // for blocks, but i does not move, so the name line goes through the caller's
@@ -900,9 +903,9 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
                         prop.ReferenceProperties.Add(objectReference);
                         // A reference joins referenceList only when no entry has the same type and
-                        // the same ID, or the same type and the same name; it is always added to
-                        // the property's own ReferenceProperties.
-                        if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                        // the same set ID, or the same type and the same set name; it is always
+                        // added to the property's own ReferenceProperties.
+                        if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                         {
                             referenceList.Add(objectReference);
                         }
@@ -921,7 +924,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             };
 
                             prop.ReferenceProperties.Add(objectReference);
-                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                             {
                                 referenceList.Add(objectReference);
                             }
@@ -934,7 +937,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             };
 
                             prop.ReferenceProperties.Add(objectReference);
-                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                             {
                                 referenceList.Add(objectReference);
                             }
@@ -948,7 +951,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             };
 
                             prop.ReferenceProperties.Add(objectReference);
-                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                             {
                                 referenceList.Add(objectReference);
                             }
@@ -969,14 +972,14 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
         private static void checkRunObjectIDString(NavObjectProperty prop, string value, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
-            // Only values whose StringNumeric text part is one of five type words with a trailing
-            // space, "Page ", "Form ", "Report ", "Codeunit " or "XMLport ", are used. The
+            // Only values whose StringNumeric text part, which it trims, is one of five type words,
+            // "Page", "Form", "Report", "Codeunit" or "XMLport", are used. The
             // reference goes to the checking list's RunObjectID, not to referenceList or the
             // property's references, and only while no table-relation finding exists under the
             // same property name. Other values are ignored.
             var str = value;
             var numeric = StringNumeric.GetStringNumeric(str);
-            if (numeric.TextString == "Page " || numeric.TextString == "Form " || numeric.TextString == "Report " || numeric.TextString == "Codeunit " || numeric.TextString == "XMLport ")
+            if (numeric.TextString == "Page" || numeric.TextString == "Form" || numeric.TextString == "Report" || numeric.TextString == "Codeunit" || numeric.TextString == "XMLport")
             {
                 var objectReference = new NavObjectReference
                 {
@@ -1033,7 +1036,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     };
 
                     prop.ReferenceProperties.Add(objectReference);
-                    if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                    if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                     {
                         referenceList.Add(objectReference);
                     }
@@ -1143,7 +1146,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     };
 
                     prop.ReferenceProperties.Add(objectReference);
-                    if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                    if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                     {
                         referenceList.Add(objectReference);
                     }
@@ -1292,7 +1295,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 };
 
                 returnValue.ReferenceProperties.Add(objectReference);
-                if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference2.ObjectName == objectReference.ObjectName)))
+                if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
                 {
                     referenceList.Add(objectReference);
                 }
@@ -2103,7 +2106,6 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         MenuItemID = itemLine.Replace("ID=", string.Empty).TrimStart(' ').TrimEnd(' ').Replace(";", string.Empty)
                     };
-                    i++;
                 }
                 else
                 {
@@ -2135,7 +2137,6 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             }
                         }
                     }
-                    i++;
                 }
             }
 
@@ -2604,11 +2605,13 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         }
 
         /// <summary>
-        /// Returns the temp path for navObject and creates its type folder if needed.
+        /// Writes objectText to the temp path for navObject, creating its type folder if needed,
+        /// and returns that path.
         /// </summary>
         public static string ExportObjectToTempFile(string basePath, string objectText, NavObject navObject)
         {
             var filePath = ExportObjectFilePathname(basePath, navObject);
+            FileManager.ExportToNavRdyImportFile(filePath, objectText);
             return filePath;
         }
 
