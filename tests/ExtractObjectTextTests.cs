@@ -194,6 +194,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
       Status@1000 : Open,Closed;
       Name@1001 : Text[30];
       Page@1002 : Page 21;
+      Item@1003 : Record 27;
 
     LOCAL PROCEDURE Check@2();
     BEGIN
@@ -215,8 +216,8 @@ namespace selsanex.NavObjectEditorLibrary.Tests
 
             Assert.Equal(new[] { "Item", "Resource" }, table.ObjectReferences.Where(reference => reference.ObjectName != null).Select(reference => reference.ObjectName));
             Assert.Equal("TableRelation", table.NavObjectCheckingLists.TableRelationErrors.Single().PropertyName);
-            Assert.Equal(new[] { "Status Option ", "Name Text 30", "Page Page 21" }, table.Variables.Select(variable => variable.Name + " " + variable.DataType + " " + variable.Length + (variable.ID > 0 ? variable.ID.ToString() : "")));
-            Assert.Contains(table.ObjectReferences, reference => reference.ObjectType == NavObjectType.Page && reference.ObjectID == "21");
+            Assert.Equal(new[] { "Status Option ", "Name Text 30", "Page Page 21", "Item Record 27" }, table.Variables.Select(variable => variable.Name + " " + variable.DataType + " " + variable.Length + (variable.ID > 0 ? variable.ID.ToString() : "")));
+            Assert.Equal(new[] { "Page 21", "Table 27", "Table 36" }, table.ObjectReferences.Where(reference => reference.ObjectID != null).Select(reference => reference.ObjectType + " " + reference.ObjectID));
             var check = table.Functions[0];
             Assert.Equal("Check", check.Name);
             Assert.True(check.IsLocal);
