@@ -13,11 +13,6 @@ namespace selsanex.NavObjectEditorLibrary.Tests
     {
         private readonly string basePath = TestData.NewTempPath();
 
-        private NavObject parse(string text, bool setModify = false)
-        {
-            return NavObjectTextExtractor.ExtractObjectText(ExtractMode.String, text, setModify, true, basePath, false).Single();
-        }
-
         [Fact]
         public void ParsesEachObjectOfAFileAndAStringIntoItsOwnTempFile()
         {
@@ -46,7 +41,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
         [Fact]
         public void ReadsATableInFull()
         {
-            var table = parse(TestData.Table);
+            var table = TestData.Parse(TestData.Table, basePath);
 
             Assert.Equal(new[] { "1 No. Code 20", "2 Name Text 50", "3 Groß Decimal " },
                 table.Fields.Select(field => field.FieldNo + " " + field.FieldName + " " + field.DataType + " " + field.Length));
@@ -76,8 +71,8 @@ namespace selsanex.NavObjectEditorLibrary.Tests
         [Fact]
         public void ReadsAPageAndAFormInFull()
         {
-            var page = parse(TestData.Page);
-            var form = parse(TestData.Form);
+            var page = TestData.Parse(TestData.Page, basePath);
+            var form = TestData.Parse(TestData.Form, basePath);
 
             Assert.Equal(new[] { "1 Container", "2 Field" }, page.Controls.Select(control => control.ControlID + " " + control.ControlName));
             Assert.Equal("ContainerType=ContentArea", page.Controls[0].Properties.Select(property => property.PropertyName + "=" + property.PropertyValue).Single());
@@ -102,8 +97,8 @@ namespace selsanex.NavObjectEditorLibrary.Tests
         public void SetModifyRestampsTheObjectAndMarksItModified()
         {
             var before = DateTime.Now;
-            var codeunit = parse(TestData.Codeunit, true);
-            var form = parse(TestData.Form, true);
+            var codeunit = TestData.Parse(TestData.Codeunit, basePath, true);
+            var form = TestData.Parse(TestData.Form, basePath, true);
 
             Assert.True(codeunit.Modified);
             Assert.True(form.Modified);
@@ -124,7 +119,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
             Assert.Equal("50002 Codeunit Test Codeunit", single.ToString());
             Assert.Equal(TestData.Codeunit + TestData.Page, File.ReadAllText(single.TempFileName, TestData.Oem));
 
-            var table = parse(TestData.Table);
+            var table = TestData.Parse(TestData.Table, basePath);
             var reloaded = NavObjectTextExtractor.ReloadObjectText(table, true, true, basePath);
             Assert.Equal(3, reloaded.Fields.Count);
             Assert.Equal(DateTime.Today, reloaded.Date);
@@ -212,7 +207,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
   }
 }
 ");
-            var table = parse(text);
+            var table = TestData.Parse(text, basePath);
 
             Assert.Equal(new[] { "Item", "Resource" }, table.ObjectReferences.Where(reference => reference.ObjectName != null).Select(reference => reference.ObjectName));
             Assert.Equal("TableRelation", table.NavObjectCheckingLists.TableRelationErrors.Single().PropertyName);

@@ -13,15 +13,10 @@ namespace selsanex.NavObjectEditorLibrary.Tests
     {
         private readonly string basePath = TestData.NewTempPath();
 
-        private NavObject parse(string text)
-        {
-            return NavObjectTextExtractor.ExtractObjectText(ExtractMode.String, text, false, true, basePath, false).Single();
-        }
-
         [Fact]
         public void CopiesSavesAndResetsAnObject()
         {
-            var table = parse(TestData.Table);
+            var table = TestData.Parse(TestData.Table, basePath);
             table.TFSIsNewer = true;
             table.Marked = true;
 
@@ -53,7 +48,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
             Assert.False(header.Marked);
             Assert.Null(header.Functions);
 
-            var edited = parse(TestData.Table.Replace("Version List=ABC", "Version List=ABC,DEF").Replace("OBJECT Table 50000", "OBJECT Table 50001"));
+            var edited = TestData.Parse(TestData.Table.Replace("Version List=ABC", "Version List=ABC,DEF").Replace("OBJECT Table 50000", "OBJECT Table 50001"), basePath);
             copy.IsAdded = true;
             copy.ChangeObjectTemporaryUntilSave(edited);
             Assert.True(copy.IsChanged);

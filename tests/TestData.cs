@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
+using selsanex.NavObjectEditorLibrary.HelperClasses;
+using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 
 namespace selsanex.NavObjectEditorLibrary.Tests
 {
@@ -21,6 +24,11 @@ namespace selsanex.NavObjectEditorLibrary.Tests
             var path = Path.Combine(Path.GetTempPath(), "NavObjectEditorTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path);
             return path;
+        }
+
+        public static NavObject Parse(string text, string basePath, bool setModify = false)
+        {
+            return NavObjectTextExtractor.ExtractObjectText(ExtractMode.String, text, setModify, true, basePath, false).Single();
         }
 
         public static string WriteOemFile(string folder, string name, string text)
