@@ -9,9 +9,14 @@ using Xunit;
 
 namespace selsanex.NavObjectEditorLibrary.Tests
 {
-    public class ExtractObjectTextTests
+    public class ExtractObjectTextTests : IDisposable
     {
         private readonly string basePath = TestData.NewTempPath();
+
+        public void Dispose()
+        {
+            NavObjectTextExtractor.ClearTempDirectory(basePath);
+        }
 
         [Fact]
         public void ParsesEachObjectOfAFileAndAStringIntoItsOwnTempFile()

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -7,9 +8,14 @@ using Xunit;
 
 namespace selsanex.NavObjectEditorLibrary.Tests
 {
-    public class FileTests
+    public class FileTests : IDisposable
     {
         private readonly string basePath = TestData.NewTempPath();
+
+        public void Dispose()
+        {
+            NavObjectTextExtractor.ClearTempDirectory(basePath);
+        }
 
         [Fact]
         public void AddsTheSystemFactBoxesToQualifyingPagesOnce()

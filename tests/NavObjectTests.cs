@@ -9,9 +9,14 @@ using Xunit;
 
 namespace selsanex.NavObjectEditorLibrary.Tests
 {
-    public class NavObjectTests
+    public class NavObjectTests : IDisposable
     {
         private readonly string basePath = TestData.NewTempPath();
+
+        public void Dispose()
+        {
+            NavObjectTextExtractor.ClearTempDirectory(basePath);
+        }
 
         [Fact]
         public void CopiesSavesAndResetsAnObject()
