@@ -1,3 +1,7 @@
+/*
+ * Tests of parsing exported object texts through ExtractObjectText: from a file and a string,
+ * objects in full, setModify, single texts, the background worker and the parse rules.
+ */
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -1,3 +1,6 @@
+/*
+ * Tests of the fact-box check, the OEM code page, temp paths, joined object texts and TemporaryFile.
+ */
 using System;
 using System.IO;
 using System.Linq;

@@ -1,3 +1,6 @@
+/*
+ * Tests of the filters, the pasted grid text, search and replace and the documentation extraction.
+ */
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,6 @@
+/*
+ * Tests of the NavObject life cycle, NavObjectCollection, NavisionGridTypeLoaded and the look-ups.
+ */
 using System;
 using System.IO;
 using System.Linq;

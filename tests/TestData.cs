@@ -1,3 +1,6 @@
+/*
+ * Test data: small exported object texts with CRLF line ends, OEM files and temp folders.
+ */
 using System;
 using System.IO;
 using System.Linq;
