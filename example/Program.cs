@@ -4,6 +4,7 @@
  * Usage: Example.exe <object text file>
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using selsanex.NavObjectEditorLibrary.HelperClasses;
@@ -74,12 +75,12 @@ namespace selsanex.NavObjectEditorLibrary.Example
             return 0;
         }
 
-        private static void printProperties(string indent, System.Collections.Generic.IEnumerable<NavObjectProperty> properties)
+        private static void printProperties(string indent, IEnumerable<NavObjectProperty> properties)
         {
             foreach (var property in properties) Console.WriteLine("{0}Property {1}={2}", indent, property.PropertyName, property.PropertyValue);
         }
 
-        private static void printFunctions(string indent, System.Collections.Generic.IEnumerable<NavObjectFunction> functions)
+        private static void printFunctions(string indent, IEnumerable<NavObjectFunction> functions)
         {
             foreach (var function in functions)
             {
