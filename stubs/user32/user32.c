@@ -19,13 +19,10 @@ static void convertBytes(const char *from, const char *to, const unsigned char *
         char *outPtr = &out;
         size_t inLeft = 1;
         size_t outLeft = 1;
-        if (cd == (iconv_t)-1 || iconv(cd, &inPtr, &inLeft, &outPtr, &outLeft) == (size_t)-1)
-        {
-            out = '?';
-        }
+        /* On failure nothing is written and out stays '?'. */
         if (cd != (iconv_t)-1)
         {
-            iconv(cd, NULL, NULL, NULL, NULL);
+            iconv(cd, &inPtr, &inLeft, &outPtr, &outLeft);
         }
         dest[i] = (unsigned char)out;
     }
