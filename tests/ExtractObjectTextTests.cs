@@ -116,6 +116,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
             var codeunitText = File.ReadAllText(codeunit.TempFileName, TestData.Oem);
             Assert.Contains("    Date=" + codeunit.Date.ToString("dd.MM.yy") + ";\r\n    Time=" + codeunit.Time.ToString("HH:mm:ss") + ";\r\n", codeunitText);
             Assert.Contains("    Version List=CU;\r\n    Modified=Yes;\r\n  }\r\n", codeunitText);
+            Assert.Contains(TestData.Codeunit.Substring(TestData.Codeunit.IndexOf("  PROPERTIES")), codeunitText);
             var formText = File.ReadAllText(form.TempFileName, TestData.Oem);
             Assert.Contains("    Modified=Yes;\r\n    Version List=XYZ;", formText);
             Assert.DoesNotContain("Modified=No", formText);

@@ -53,7 +53,7 @@ namespace selsanex.NavObjectEditorLibrary.Tests
         [Fact]
         public void ReadsFiltersAndObjectsFromPastedGridText()
         {
-            const string grid = "Type\tID\tName\r\n1\t18\tCustomer\r\n2\t21\tCustomer Card\r\n8\t22\tCustomer List";
+            const string grid = "Type\tID\tName\r\n1\t18\tCustomer\r\n2\t21\tCustomer Card\r\n8\t22\tCustomer List\r\n";
 
             Assert.Equal("18|21|22", FilterHelper.GetFilterFromDataTableString(grid));
             Assert.Equal(new[] { "18 Table", "21 Form", "22 Page" }, FilterHelper.GetSimpleNavObjectFromDataTableString(grid).Select(simple => simple.ID + " " + simple.Type));
@@ -103,6 +103,9 @@ namespace selsanex.NavObjectEditorLibrary.Tests
             Assert.Contains("Post;", texts[0]);
             Assert.DoesNotContain("Post;", texts[1]);
             Assert.Equal(string.Empty, Searches.ReplaceObjects(list, new[] { cust }, "X", NavObjectType.Page));
+            replaced = Searches.ReplaceObjects(list, new[] { new SearchObject(true, "exit(true)", StringComparison.OrdinalIgnoreCase) }, "EXIT(FALSE)", NavObjectType.Form);
+            Assert.Contains("EXIT(FALSE);", replaced);
+            Assert.DoesNotContain("EXIT(TRUE)", replaced);
 
             var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
             worker.CancelAsync();

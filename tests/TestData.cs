@@ -115,6 +115,8 @@ namespace selsanex.NavObjectEditorLibrary.Tests
   {
     OnRun=VAR
             Cust@1000 : TEMPORARY Record 18;
+            Text001@1001 : TextConst 'DEU=Kunde;
+                                      ENU=Customer';
           BEGIN
             Cust.FINDFIRST;
           END;

@@ -23,9 +23,9 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         {
             DataTable tableData = new DataTable();
 
-            // Lines are split on CRLF only. StringSplitOptions.None keeps empty lines, so text
-            // that ends in CRLF gives a final row with one empty cell.
-            var lines = dataTableString.Split(new[] { "\r\n" }, StringSplitOptions.None);
+            // Lines are split on CRLF only, after the line breaks that end a grid copy are
+            // trimmed. StringSplitOptions.None keeps empty lines inside the text.
+            var lines = dataTableString.TrimEnd('\r', '\n').Split(new[] { "\r\n" }, StringSplitOptions.None);
 
             DataColumn dataColumnToFilter = null;
 
@@ -89,7 +89,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         {
             DataTable tableData = new DataTable();
             
-            var lines = dataTableString.Split(new[] { "\r\n" }, StringSplitOptions.None);
+            var lines = dataTableString.TrimEnd('\r', '\n').Split(new[] { "\r\n" }, StringSplitOptions.None);
 
             DataColumn dataColumn = null;
             DataColumn dataColumnType = null;

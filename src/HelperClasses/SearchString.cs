@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Text.RegularExpressions;
 using selsanex.NavObjectEditorLibrary.Overrides;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 
@@ -226,10 +227,13 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
                 // so later terms are not applied even if present. Each term's Contains flag is
                 // ignored here. The lambda captures navobjectText, so each check sees the text as
                 // already replaced. Example: terms "A" then "B", replaced with "C", on the text
-                // "AB" produce "CB\r\nCC\r\n".
+                // "AB" produce "CB\r\nCC\r\n". A term whose comparison ignores case also replaces
+                // its string in any case.
                 foreach (SearchObject searchObject in searchString.TakeWhile(searchObject => navobjectText.Contains(searchObject.SearchString, searchObject.StringComparison)))
                 {
-                    navobjectText = navobjectText.Replace(searchObject.SearchString, replaceString);
+                    navobjectText = searchObject.StringComparison.ToString().EndsWith("IgnoreCase")
+                        ? Regex.Replace(navobjectText, Regex.Escape(searchObject.SearchString), replaceString.Replace("$", "$$"), RegexOptions.IgnoreCase)
+                        : navobjectText.Replace(searchObject.SearchString, replaceString);
                     // Each replacement appends the whole object text so far. An object matched by
                     // two terms therefore appears twice, and an object with no match adds nothing.
                     replacedString += navobjectText + "\r\n";

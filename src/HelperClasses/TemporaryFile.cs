@@ -29,14 +29,14 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses {
         public string FilePath { get; private set; }
 
         private void create(string path) {
-            FilePath = path;
-            using (fileStream = File.Create(FilePath)) {
+            using (fileStream = File.Create(path)) {
             }
+            FilePath = path;
         }
 
         private void delete() {
             Close();
-            File.Delete(FilePath);
+            if (FilePath != null) File.Delete(FilePath);
             FilePath = null;
         }
 

@@ -2,9 +2,9 @@
  * Declares managed signatures for user32 functions that find, focus, size, parent, show and flash
  * windows, read window text and class names, send or post messages, and inspect, build and display
  * menus, together with the structures those calls marshal. Apart from GetParentRect, which chains
- * GetWindowRect and ScreenToClient, every member is a direct call into the system library with no
- * state of its own. The byte-buffer OEM and ANSI conversion calls are the ones
- * EncodingNavisionHelper uses to build its lookup tables.
+ * GetWindowRect and ScreenToClient, and AddMenuItem, which calls InsertMenu, every member is a
+ * direct call into the system library with no state of its own. The byte-buffer OEM and ANSI
+ * conversion calls are the ones EncodingNavisionHelper uses to build its lookup tables.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -23,10 +23,10 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         public static extern bool EnableWindow(IntPtr hWnd, bool bEnable);
 
         [DllImport("User32.DLL")]
-        public static extern long SetWindowLong(IntPtr hWnd, int nIndex, long dwNewLong);
+        public static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
 
         [DllImport("User32.DLL")]
-        public static extern long GetWindowLong(IntPtr hWnd, int nIndex);
+        public static extern int GetWindowLong(IntPtr hWnd, int nIndex);
 
         [DllImport("User32.DLL")]
         public static extern IntPtr GetFocus();
@@ -70,7 +70,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         public static extern IntPtr FindWindowEx(IntPtr hWnd1, IntPtr hWnd2, string lpsz1, string lpsz2);
 
         [DllImport("user32")]
-        public static extern IntPtr GetClassName(IntPtr hWnd, string lpClassName, int nMaxCount);
+        public static extern IntPtr GetClassName(IntPtr hWnd, StringBuilder lpClassName, int nMaxCount);
 
         [DllImport("User32.DLL")]
         public static extern bool GetClientRect(IntPtr hWnd, ref RECT rc);
@@ -102,7 +102,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         public static extern IntPtr SetActiveWindow(IntPtr handle);
 
         [DllImport("user32.dll")]
-        public static extern IntPtr GetActiveWindow(IntPtr handle);
+        public static extern IntPtr GetActiveWindow();
 
         [DllImport("User32.DLL")]
         public static extern IntPtr GetForegroundWindow();
@@ -146,7 +146,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
         [DllImport("User32.DLL", SetLastError = true)]
         public static extern bool SetLayeredWindowAttributes(
             IntPtr hWnd,
-            ref ColorRef crKey,
+            ColorRef crKey,
             byte bAlpha,
             UInt32 dwFlags);
 
@@ -228,12 +228,17 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
 
         [DllImport("user32.dll")]
         public static extern IntPtr CreatePopupMenu();
-        [DllImport("user32.dll")]
-        public static extern void AddMenuItem(
+        /// <summary>
+        /// user32 has no AddMenuItem export, so the item goes in through InsertMenu by position.
+        /// </summary>
+        public static void AddMenuItem(
         uint hMenu,         // handle to menu to change
         string text,        // menu item text
         int id,             // should be unique for this call (not important)
-        uint position);    // position in menu (counting from zero, or -1 for "end of menu")
+        uint position)     // position in menu (counting from zero, or -1 for "end of menu")
+        {
+            InsertMenu(new IntPtr(hMenu), position, (uint)(WinUser.MenuFlags.MF_BYPOSITION | WinUser.MenuFlags.MF_STRING), (uint)id, text);
+        }
 
         /// <summary>
         /// cbSize must hold this struct's size, and fMask selects which of the following members
@@ -248,7 +253,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
             public int cyMax;
             public IntPtr hbrBack;
             public int dwContextHelpID;
-            public int dwMenuData;
+            public IntPtr dwMenuData;
         }
 
         [DllImport("user32.dll")]
@@ -314,13 +319,13 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
             public uint fType;
             public uint fState;
             public uint wID;
-            public int hSubMenu;
-            public int hbmpChecked;
-            public int hbmpUnchecked;
-            public int dwItemData;
+            public IntPtr hSubMenu;
+            public IntPtr hbmpChecked;
+            public IntPtr hbmpUnchecked;
+            public IntPtr dwItemData;
             public string dwTypeData;
             public uint cch;
-            public int hbmpItem;
+            public IntPtr hbmpItem;
         }
 
         [DllImport("user32.dll")]

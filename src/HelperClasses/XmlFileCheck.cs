@@ -370,9 +370,9 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
             {
                 if (childNode.Name != "Page") continue;
 
-                // A Page entry without attributes or without an ID ends the whole search with
-                // false, so entries listed after it are not checked.
-                if (childNode.Attributes == null) return false;
+                // A Page entry without attributes or without an ID is skipped, and the entries
+                // listed after it are still checked.
+                if (childNode.Attributes == null) continue;
 
                 XmlAttribute pageNoAttribute = null;
                 foreach (XmlAttribute attribute in childNode.Attributes)
@@ -380,7 +380,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
                     if (attribute.Name == "ID") pageNoAttribute = attribute;
                 }
 
-                if (pageNoAttribute == null) return false;
+                if (pageNoAttribute == null) continue;
 
                 // IDs are compared as exact strings, so "50" and "050" are different pages.
                 if (pageNoAttribute.Value == pageID) return true;

@@ -9,6 +9,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
@@ -76,10 +77,10 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             if (_userControl.Dispatcher.CheckAccess())
             {
                 Add(item);
-                invokes--;
+                Interlocked.Decrement(ref invokes);
                 return;
             }
-            if (start) invokes++;
+            if (start) Interlocked.Increment(ref invokes);
             // This re-entry is synchronous. The nested call passes start as false, so only the
             // outer call adds to invokes.
             _userControl.Dispatcher.Invoke(DispatcherPriority.Normal, new AddDataItem(AddItem), item, false);
@@ -91,10 +92,10 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             if (_userControl.Dispatcher.CheckAccess())
             {
                 Remove(item);
-                invokes--;
+                Interlocked.Decrement(ref invokes);
                 return;
             }
-            if (start) invokes++;
+            if (start) Interlocked.Increment(ref invokes);
             _userControl.Dispatcher.Invoke(DispatcherPriority.Normal, new AddDataItem(RemoveItem), item, false);
         }
 
@@ -108,13 +109,12 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     // not the caller's object.
                     var newItem = new NavObject(item);
                     Add(newItem);
-                    invokes--;
+                    Interlocked.Decrement(ref invokes);
                     return newItem;
                 }
-                if (start) invokes++;
-                // The copy made on the UI thread is not returned along this path, so a caller on a
-                // background thread always gets null.
-                _userControl.Dispatcher.Invoke(DispatcherPriority.Normal, new AddCopyDataItem(AddCopy), item, false);
+                if (start) Interlocked.Increment(ref invokes);
+                // The copy made on the UI thread is handed back through Invoke's return value.
+                return (NavObject)_userControl.Dispatcher.Invoke(DispatcherPriority.Normal, new AddCopyDataItem(AddCopy), item, false);
             }
             return null;
         }
@@ -125,10 +125,10 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             if (_userControl.Dispatcher.CheckAccess())
             {
                 Clear();
-                invokes--;
+                Interlocked.Decrement(ref invokes);
                 return;
             }
-            if (start) invokes++;
+            if (start) Interlocked.Increment(ref invokes);
             _userControl.Dispatcher.Invoke(DispatcherPriority.Normal, new ClearDataItems(ClearAllItems), false);
         }
     }

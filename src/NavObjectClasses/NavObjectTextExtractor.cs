@@ -1362,6 +1362,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         if (str.Length >= i + 1 && !str[i + 1].Contains("@") && !str[i + 1].Contains("BEGIN") && !str[i + 1].Contains("END"))
                         {
                             v = getVariableFromString(str[i] + str[i + 1].TrimStart(' ').TrimEnd(' '), referenceList, navObjectCheckingLists);
+                            objectText = objectText + str[i] + "\r\n";
                             i = i + 1;
                         }
                         else

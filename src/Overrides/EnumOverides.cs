@@ -1,7 +1,7 @@
 /*
  * Extension method that maps an enum value to the text in its StringValue attribute, found by
  * reflection on the enum field named by value.ToString(); the first such attribute wins, and a
- * member without one gives null.
+ * member without one, or a value that names no member, gives null.
  */
 using System;
 using selsanex.NavObjectEditorLibrary.HelperClasses;
@@ -19,7 +19,7 @@ namespace selsanex.NavObjectEditorLibrary.Overrides {
             // Get fieldinfo for this type
             var fieldInfo = type.GetField(value.ToString());
             // Get the stringvalue attributes
-            var attribs = fieldInfo.GetCustomAttributes(
+            var attribs = fieldInfo?.GetCustomAttributes(
                 typeof(StringValueAttribute), false) as StringValueAttribute[];
             // Return the first if there was a match.
             return attribs != null && attribs.Length > 0 ? attribs[0].StringValue : null;
