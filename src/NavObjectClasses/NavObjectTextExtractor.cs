@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using selsanex.NavObjectEditorLibrary.HelperClasses;
 using selsanex.NavObjectEditorLibrary.Overrides;
-using DefaultNavClass = selsanex.NavObjectEditorLibrary.NavObjectClasses.DefaultNavClass;
 
 namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 {
@@ -45,7 +44,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     line = string.Empty;
                 }
 
-                if (i == navObjects.Count(navObject2 => navObject2.Type == type) - 1)
+                if (i == navObjects.Count(otherObject => otherObject.Type == type) - 1)
                 {
                     returnValue += navObject.ID;
                     line += navObject.ID;
@@ -72,70 +71,70 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         {
             var content = string.Empty;
 
-            var s = GetFilterOfNavObjectsByType(list, NavObjectType.Table);
+            var filter = GetFilterOfNavObjectsByType(list, NavObjectType.Table);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
                 // A section is the enum's ToString name, a colon, CRLF, the filter and a blank
                 // line, e.g. "Table:\r\n<filter>\r\n\r\n"; GetStringValue is not used for the
                 // heading.
-                content += NavObjectType.Table + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Table + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.Form);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.Form);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.Form + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Form + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.Codeunit);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.Codeunit);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.Codeunit + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Codeunit + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.Page);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.Page);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.Page + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Page + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.Report);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.Report);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.Report + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Report + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.MenuSuite);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.MenuSuite);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.MenuSuite + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.MenuSuite + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.XMLport);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.XMLport);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.XMLport + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.XMLport + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.Query);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.Query);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.Query + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Query + ":\r\n" + filter + "\r\n\r\n";
             }
 
-            s = GetFilterOfNavObjectsByType(list, NavObjectType.Dataport);
+            filter = GetFilterOfNavObjectsByType(list, NavObjectType.Dataport);
 
-            if (s != string.Empty)
+            if (filter != string.Empty)
             {
-                content += NavObjectType.Dataport + ":\r\n" + s + "\r\n\r\n";
+                content += NavObjectType.Dataport + ":\r\n" + filter + "\r\n\r\n";
             }
 
 
@@ -208,25 +207,25 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             }
 
             // Substring starts at the key itself, so the Replace afterwards strips the "    Date="
-            // prefix; the length e - i - 1 drops the last character before the CRLF.
-            var i = objectText.IndexOf("    Date=");
-            var e = objectText.IndexOf("\r\n", i);
-            var dateAsString = objectText.Substring(i, e - i - 1);
-            var s = dateAsString.Replace("    Date=", string.Empty);
+            // prefix; the length dateEnd - dateStart - 1 drops the last character before the CRLF.
+            var dateStart = objectText.IndexOf("    Date=");
+            var dateEnd = objectText.IndexOf("\r\n", dateStart);
+            var dateAsString = objectText.Substring(dateStart, dateEnd - dateStart - 1);
+            var dateValue = dateAsString.Replace("    Date=", string.Empty);
 
-            var j = objectText.IndexOf("    Time=");
-            var f = objectText.IndexOf("\r\n", j);
-            var timeAsString = objectText.Substring(j, f - j - 1);
-            var t = timeAsString.Replace("    Time=", string.Empty);
+            var timeStart = objectText.IndexOf("    Time=");
+            var timeEnd = objectText.IndexOf("\r\n", timeStart);
+            var timeAsString = objectText.Substring(timeStart, timeEnd - timeStart - 1);
+            var timeValue = timeAsString.Replace("    Time=", string.Empty);
 
             // Both conversions use the current culture. Only the time of day of Time is kept and
             // put on today's date, the same rule ExtractObjectText uses for NavObject.Time.
-            objectDate = Convert.ToDateTime(s);
-            objectTime = DateTime.Now.Date + Convert.ToDateTime(t).TimeOfDay;
+            objectDate = Convert.ToDateTime(dateValue);
+            objectTime = DateTime.Now.Date + Convert.ToDateTime(timeValue).TimeOfDay;
 
-            var k = objectText.IndexOf("    Version List=");
-            var g = objectText.IndexOf("\r\n", k);
-            var versionAsString = objectText.Substring(k, g - k - 1);
+            var versionStart = objectText.IndexOf("    Version List=");
+            var versionEnd = objectText.IndexOf("\r\n", versionStart);
+            var versionAsString = objectText.Substring(versionStart, versionEnd - versionStart - 1);
             version = versionAsString.Replace("    Version List=", string.Empty);
         }
 
@@ -298,11 +297,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             var now = DateTime.Now;
 
             // haveCode becomes true after the first procedure, event or documentation section of
-            // the Code block, and from then on no global VAR section is looked for. single is true
+            // the Code block, and from then on no global VAR section is looked for. inObject is true
             // while inside an object. singleTextFinished ends a single-text read early once its
             // object properties are known.
             var haveCode = false;
-            var single = false;
+            var inObject = false;
             var singleTextFinished = false;
             // activeBlock is the block of the current object whose begin line has been seen and
             // whose end line has not. blockList holds one BlockChecked per block of the object
@@ -311,17 +310,17 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             Block activeBlock = null;
             IEnumerable<BlockChecked> blockList = new List<BlockChecked>();
 
-            var filename = string.Empty;
+            var objectNumber = string.Empty;
             var name = string.Empty;
             var time = string.Empty;
             var date = string.Empty;
             var versionList = string.Empty;
             var modified = string.Empty;
             var modifiedBool = false;
-            // modifiedNotFounded turns true once a "    Modified=" line appears in the object
+            // modifiedFound turns true once a "    Modified=" line appears in the object
             // properties. It decides whether "Modified=Yes" is injected and whether setModify
             // forces Modified to true.
-            var modifiedNotFounded = false;
+            var modifiedFound = false;
 
             // objectText buffers the raw lines of the current object for its temp file.
             // strObjectProps concatenates the trimmed non-trigger lines of the object's Properties
@@ -345,7 +344,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     bgw.ReportProgress(progress);
                 }
                 // Check for OBJECT keyword
-                if (single == false)
+                if (inObject == false)
                 {
                     // Only lines outside an object are tested for a header. The result also
                     // decides at the end of the body whether a closing brace may finish an object:
@@ -358,15 +357,15 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         // header line itself is then buffered as the first line of the new object.
                         objectText = string.Empty;
                         strObjectProps = string.Empty;
-                        single = true;
+                        inObject = true;
                         haveCode = false;
 
                         // The header is expected to read "OBJECT <enum name> <ID> <name>". For
                         // "OBJECT Table 18 Customer List" the remainder is "18 Customer List",
-                        // filename receives the ID text "18" and name becomes "Customer List".
-                        var s = "OBJECT " + currentObjectType + " ";
+                        // objectNumber receives the ID text "18" and name becomes "Customer List".
+                        var headerPrefix = "OBJECT " + currentObjectType + " ";
 
-                        var f = lines[i].Substring(s.Length, lines[i].Length - s.Length);
+                        var headerRest = lines[i].Substring(headerPrefix.Length, lines[i].Length - headerPrefix.Length);
 
                         date = string.Empty;
                         time = string.Empty;
@@ -374,8 +373,8 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         modified = string.Empty;
                         modifiedBool = false;
 
-                        filename = f.Substring(0, f.IndexOf(' '));
-                        name = f.Replace(filename + " ", "");
+                        objectNumber = headerRest.Substring(0, headerRest.IndexOf(' '));
+                        name = headerRest.Replace(objectNumber + " ", "");
 
                         navObjectDocumentations = new ObservableCollection<NavObjectDocumentation>();
                         navObjectFields = new ObservableCollection<NavObjectField>();
@@ -392,7 +391,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
                         blockList = DefaultNavClass.Blocks.GetCheckedList(currentObjectType);
 
-                        modifiedNotFounded = false; // Properties=[Modified kann manchmal weggelassen werden, wenn diese =No ist]
+                        modifiedFound = false; // Properties=[Modified kann manchmal weggelassen werden, wenn diese =No ist]
                     }
 
 
@@ -406,15 +405,15 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     // end or for a sub-block; with no block open, each candidate is tested for a
                     // start. A start advances i by two, and the rest of this pass then works on
                     // the block's first content line.
-                    foreach (var blockName in blockList.Where(blockName => blockName.IsChecked == false)) // Nicht erkannte Blöcke
+                    foreach (var blockChecked in blockList.Where(blockChecked => blockChecked.IsChecked == false)) // Nicht erkannte Blöcke
                     {
-                        if (activeBlock != null && activeBlock != blockName.Block)
+                        if (activeBlock != null && activeBlock != blockChecked.Block)
                         {
                             continue;
                         }
 
                         var blockAddString = string.Empty;
-                        checkActiveBlock(ref objectText, blockName, lines, ref i, setModify, modifiedNotFounded, ref blockAddString, ref activeBlock);
+                        checkActiveBlock(ref objectText, blockChecked, lines, ref i, setModify, modifiedFound, ref blockAddString, ref activeBlock);
 
                         // blockAddString is filled only when ObjectProperties closes under
                         // setModify without a Modified line. It lands in the buffer just before
@@ -424,7 +423,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             objectText += blockAddString;
                         }
                         // Ablauf wenn getExpansiveInformations == false
-                        if (blockName.Block == DefaultNavClass.Blocks.ObjectProperties && blockName.IsChecked == true && getExpansiveInformations == false)
+                        if (blockChecked.Block == DefaultNavClass.Blocks.ObjectProperties && blockChecked.IsChecked == true && getExpansiveInformations == false)
                         {
                             // Without expansive information, a single-text read stops right after
                             // the object properties: singleTextFinished sends this pass into the
@@ -475,7 +474,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             // Records that the object states Modified explicitly, so no
                             // "Modified=Yes" is injected and setModify does not force the flag at
                             // the object's end.
-                            modifiedNotFounded = true;
+                            modifiedFound = true;
 
                             modified = lines[i].Replace("    Modified=", "").Replace(";", "");
                             if (setModify)
@@ -602,7 +601,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     // from producing an object.
                     if (currentObjectType != NavObjectType.Unknown)
                     {
-                        single = false; // New Object detect, beginn from new
+                        inObject = false; // New Object detect, beginn from new
 
                         // In single-text mode the full input replaces the buffer, so the temp file
                         // receives everything passed in, including lines after the properties that
@@ -626,7 +625,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         }
 
                         // set modified for all objects
-                        if (setModify && !modifiedNotFounded)
+                        if (setModify && !modifiedFound)
                         {
                             // This matches the "Modified=Yes" line injected into the text when the
                             // object had none.
@@ -643,7 +642,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         var objectTime = curTime.Date + Convert.ToDateTime(time).TimeOfDay;
 
                         // Datein exportieren mit Pfad für das Abrufen des Textes beim Selektieren
-                        var fileName = ExportObjectToTempFile(fileBasePath, objectText, currentObjectType, filename);
+                        var fileName = ExportObjectToTempFile(fileBasePath, objectText, currentObjectType, objectNumber);
                         // The text has just been written to basePath\<type>\<type> <ID padded to
                         // ten digits>.txt, and that path becomes TempFileName for later reloads.
                         // The buffer is cleared for the next object.
@@ -654,7 +653,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         {
                             TempFileName = fileName,
                             Name = name,
-                            ID = Convert.ToInt32(filename),
+                            ID = Convert.ToInt32(objectNumber),
                             Type = currentObjectType,
                             Modified = modifiedBool,
                             VersionList = versionList,
@@ -726,9 +725,9 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <summary>
         /// Prüft ob ein Block oder Subblock beginnt oder verlassen wird
         /// </summary>
-        private static void checkActiveBlock(ref string objectText, BlockChecked blockName, string[] str, ref int i, bool replaceProperties, bool modifiedSearchStringFounded, ref string blockAddString, ref Block activeBlock)
+        private static void checkActiveBlock(ref string objectText, BlockChecked blockChecked, string[] lines, ref int i, bool replaceProperties, bool modifiedFound, ref string blockAddString, ref Block activeBlock)
         {
-            // With no block open, this tests whether blockName starts here: its name line must be
+            // With no block open, this tests whether blockChecked starts here: its name line must be
             // followed by a line starting with its begin string. Both lines are buffered and i
             // moves past them. If the next line already ends the block, the block is flagged and
             // closed at once. With a block open, it instead watches for the end of the open
@@ -736,19 +735,19 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             if (activeBlock == null)
             {
                 // Prüft ob es für z.B. ein Properties Block ist
-                if (str[i].StartsWith(blockName.Block.Name) && str[i + 1].StartsWith(blockName.Block.BlockBeginString))
+                if (lines[i].StartsWith(blockChecked.Block.Name) && lines[i + 1].StartsWith(blockChecked.Block.BlockBeginString))
                 {
                     // gefunden eines Blocks z.b. Properties
-                    activeBlock = blockName.Block;
-                    objectText = objectText + str[i] + "\r\n";
-                    objectText = objectText + str[i + 1] + "\r\n";
+                    activeBlock = blockChecked.Block;
+                    objectText = objectText + lines[i] + "\r\n";
+                    objectText = objectText + lines[i + 1] + "\r\n";
 
                     i = i + 2; // Erhöhen der Zeile um 2, damit es beim nächsten Durchlauf direkt die nächste Zeile betrachtet
 
                     // Wenn das eine Allgemeine Properties Block ist, welcher keinen Inhalt hat
-                    if (str[i].StartsWith(activeBlock.BlockEndString))
+                    if (lines[i].StartsWith(activeBlock.BlockEndString))
                     {
-                        blockName.IsChecked = true;
+                        blockChecked.IsChecked = true;
                         activeBlock = null;
                         return;
                     }
@@ -761,14 +760,14 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 if (activeBlock.SubBlockActive == null)
                 {
                     // Prüft ob der aktive Block verlassen wurde
-                    if (str[i].StartsWith(activeBlock.BlockEndString))
+                    if (lines[i].StartsWith(activeBlock.BlockEndString))
                     {
                         // Closing ObjectProperties under setModify without an earlier Modified
                         // line makes the caller insert "    Modified=Yes;" just before the closing
                         // line.
                         if (activeBlock == DefaultNavClass.Blocks.ObjectProperties)
                         {
-                            if (replaceProperties && !modifiedSearchStringFounded)
+                            if (replaceProperties && !modifiedFound)
                             {
                                 blockAddString = "    Modified=Yes;\r\n";
                             }
@@ -776,7 +775,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
                         // A closed block is flagged, so the caller's filter does not offer it
                         // again for this object.
-                        blockName.IsChecked = true;
+                        blockChecked.IsChecked = true;
                         activeBlock = null;
                     }
                 }
@@ -784,7 +783,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 {
                     // SubBlockActive is state kept on the Block object itself; clearing it makes
                     // the parent block the active one again for isBlockActive.
-                    if (str[i].StartsWith(activeBlock.SubBlockActive.BlockEndString))
+                    if (lines[i].StartsWith(activeBlock.SubBlockActive.BlockEndString))
                     {
                         activeBlock.SubBlockActive = null;
                     }
@@ -808,7 +807,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
                 // Prüfen ob ein Subblock vom eigenen Block gefunden wird
                 var line = i;
-                foreach (var subBlock in activeBlock.SubBlock.Where(subBlock => str[line].StartsWith(subBlock.Name) && str[line + 1].StartsWith(subBlock.BlockBeginString)))
+                foreach (var subBlock in activeBlock.SubBlock.Where(subBlock => lines[line].StartsWith(subBlock.Name) && lines[line + 1].StartsWith(subBlock.BlockBeginString)))
                 {
                     // A sub-block starts where its name line is followed by its begin string, as
                     // for blocks, but i does not move, so the name line goes through the caller's
@@ -885,7 +884,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             }
 
             // The referenced type comes from the text part of the value.
-            var currentReferenceTypeIsForm = NavObjectTypeClass.GetObjectTypeByString(numeric.TextString);
+            var currentReferenceType = NavObjectTypeClass.GetObjectTypeByString(numeric.TextString);
 
             // Inside a Form or Page object the parsed type is used as it is. In every other
             // object, a reference whose type is Form or Page is stored twice with the same ID,
@@ -897,7 +896,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         var objectReference = new NavObjectReference
                         {
-                            ObjectType = currentReferenceTypeIsForm,
+                            ObjectType = currentReferenceType,
                             ObjectID = numeric.NumericString
                         };
 
@@ -905,7 +904,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         // A reference joins referenceList only when no entry has the same type and
                         // the same set ID, or the same type and the same set name; it is always
                         // added to the property's own ReferenceProperties.
-                        if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                        if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                         {
                             referenceList.Add(objectReference);
                         }
@@ -914,7 +913,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 default:
                     {
                         // Für alle anderen Nav Objekte
-                        if (currentReferenceTypeIsForm == NavObjectType.Form || currentReferenceTypeIsForm == NavObjectType.Page)
+                        if (currentReferenceType == NavObjectType.Form || currentReferenceType == NavObjectType.Page)
                         {
 
                             var objectReference = new NavObjectReference
@@ -924,7 +923,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             };
 
                             prop.ReferenceProperties.Add(objectReference);
-                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                            if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                             {
                                 referenceList.Add(objectReference);
                             }
@@ -937,7 +936,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                             };
 
                             prop.ReferenceProperties.Add(objectReference);
-                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                            if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                             {
                                 referenceList.Add(objectReference);
                             }
@@ -946,12 +945,12 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         {
                             var objectReference = new NavObjectReference
                             {
-                                ObjectType = currentReferenceTypeIsForm,
+                                ObjectType = currentReferenceType,
                                 ObjectID = numeric.NumericString
                             };
 
                             prop.ReferenceProperties.Add(objectReference);
-                            if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                            if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                             {
                                 referenceList.Add(objectReference);
                             }
@@ -977,8 +976,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // reference goes to the checking list's RunObjectID, not to referenceList or the
             // property's references, and only while no table-relation finding exists under the
             // same property name. Other values are ignored.
-            var str = value;
-            var numeric = StringNumeric.GetStringNumeric(str);
+            var numeric = StringNumeric.GetStringNumeric(value);
             if (numeric.TextString == "Page" || numeric.TextString == "Form" || numeric.TextString == "Report" || numeric.TextString == "Codeunit" || numeric.TextString == "XMLport")
             {
                 var objectReference = new NavObjectReference
@@ -1004,18 +1002,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
         private static void checkTableRelationString(NavObjectProperty prop, string value, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
-            var str = value;
-
             // A relation not starting with IF is reduced to its table: the WHERE clause is cut and
             // the name is unquoted. "Sales Header" WHERE (Document Type=FIELD(Document Type))
             // becomes Sales Header and is stored as a Table reference by name. When the reduced
             // text's StringNumeric text part is exactly Table, the property goes to
             // TableRelationErrors instead.
-            if (!str.StartsWith("IF"))
+            if (!value.StartsWith("IF"))
             {
-                str = checkIfStatementWhere(str);
-                str = getTableFromTableString(str);
-                var numeric = StringNumeric.GetStringNumeric(str);
+                value = checkIfStatementWhere(value);
+                value = getTableFromTableString(value);
+                var numeric = StringNumeric.GetStringNumeric(value);
                 if (numeric.TextString == "Table")
                 {
                     // Findings are keyed by property name only, so each object's list keeps at
@@ -1032,11 +1028,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     var objectReference = new NavObjectReference
                     {
                         ObjectType = NavObjectType.Table,
-                        ObjectName = str
+                        ObjectName = value
                     };
 
                     prop.ReferenceProperties.Add(objectReference);
-                    if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                    if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                     {
                         referenceList.Add(objectReference);
                     }
@@ -1062,8 +1058,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             {
                 var whereIndex = ifStatement.IndexOf("WHERE", System.StringComparison.Ordinal);
                 var whereLast = ifStatement.LastIndexOf(")", System.StringComparison.Ordinal);
-                var str = ifStatement.Remove(whereIndex, whereLast + 1 - whereIndex).TrimStart(' ');
-                ifStatement = str.TrimEnd(' ');
+                ifStatement = ifStatement.Remove(whereIndex, whereLast + 1 - whereIndex).TrimStart(' ').TrimEnd(' ');
             }
             return ifStatement;
         }
@@ -1101,34 +1096,31 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // Item ELSE IF (Type=CONST(Resource)) Resource, the first branch yields Item; the
             // rest, "ELSE IF (...) Resource", loses its "ELSE " prefix and yields Resource. The
             // loop stops once no IF is left.
-            var str = value;
-
-            while (str.Contains("IF"))
+            while (value.Contains("IF"))
             {
-                if (str.StartsWith("ELSE "))
+                if (value.StartsWith("ELSE "))
                 {
-                    str = (str.Remove(0, 5));
+                    value = value.Remove(0, 5);
                 }
                 // A branch runs up to the next "ELSE IF", or to the end of the text when there is
                 // none.
-                var elseIndex = str.IndexOf("ELSE IF", System.StringComparison.Ordinal);
+                var elseIndex = value.IndexOf("ELSE IF", System.StringComparison.Ordinal);
 
                 if (elseIndex == -1)
                 {
                     // no "ELSE" found
-                    elseIndex = str.Length;
+                    elseIndex = value.Length;
                 }
 
-                var ifBlock = str.Substring(0, elseIndex);
+                var ifBlock = value.Substring(0, elseIndex);
                 ifBlock = checkIfStatementWhere(ifBlock);
                 // WHERE is removed first so that the last ')' closes the IF condition and not the
                 // filter. With IF (Type=CONST(Item)) Item WHERE (No.=FIELD(No.)), the text after
                 // the last ')' is then Item.
                 var lastBr = ifBlock.LastIndexOf(")", System.StringComparison.Ordinal);
-                var str2 = ifBlock.Remove(0, lastBr + 1).TrimStart(' ');
-                var str3 = str2.TrimEnd(' ');
-                str3 = getTableFromTableString(str3);
-                var numeric = StringNumeric.GetStringNumeric(str3);
+                var tableName = ifBlock.Remove(0, lastBr + 1).TrimStart(' ').TrimEnd(' ');
+                tableName = getTableFromTableString(tableName);
+                var numeric = StringNumeric.GetStringNumeric(tableName);
                 if (numeric.TextString == "Table")
                 {
                     if (!navObjectCheckingLists.TableRelationErrors.Any(objectTableRelationErrors => objectTableRelationErrors.PropertyName == prop.PropertyName))
@@ -1142,17 +1134,17 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     var objectReference = new NavObjectReference
                     {
                         ObjectType = NavObjectType.Table,
-                        ObjectName = str3
+                        ObjectName = tableName
                     };
 
                     prop.ReferenceProperties.Add(objectReference);
-                    if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                    if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                     {
                         referenceList.Add(objectReference);
                     }
                 }
                 // Drops the processed branch; the remainder starts with "ELSE IF" or is empty.
-                str = str.Remove(0, elseIndex);
+                value = value.Remove(0, elseIndex);
             }
         }
 
@@ -1173,54 +1165,52 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             };
 
             // 13  : Buchung;
-            var str = line.Split(new[] { "@" }, StringSplitOptions.None);
-            str[0] = str[0].TrimStart(' ').TrimEnd(' ');
-            str[1] = str[1].TrimStart(' ').TrimEnd(' ');
+            var parts = line.Split(new[] { "@" }, StringSplitOptions.None);
+            parts[0] = parts[0].TrimStart(' ').TrimEnd(' ');
+            parts[1] = parts[1].TrimStart(' ').TrimEnd(' ');
 
-            if (str[0].StartsWith("VAR "))
+            if (parts[0].StartsWith("VAR "))
             {
                 returnValue.IsVar = true;
-                str[0] = str[0].Replace("VAR ", string.Empty);
+                parts[0] = parts[0].Replace("VAR ", string.Empty);
             }
-            returnValue.Name = str[0];
-
-            var line2 = str[1];
+            returnValue.Name = parts[0];
 
             // 13  : Buchung;
-            str = line2.Split(new[] { ":" }, StringSplitOptions.None);
+            parts = parts[1].Split(new[] { ":" }, StringSplitOptions.None);
             // The part before ':' is the number after '@'; the part after it is the type text.
-            str[0] = str[0].TrimStart(' ').TrimEnd(' ');
-            str[1] = str[1].TrimStart(' ').TrimEnd(' ');
+            parts[0] = parts[0].TrimStart(' ').TrimEnd(' ');
+            parts[1] = parts[1].TrimStart(' ').TrimEnd(' ');
 
             // TEMPORARY Record 50142 Abwesenheit;
             var size = string.Empty;
-            string type2;
+            string typeName;
 
             // Record 14 debit;
-            if (str[1].Contains(" "))
+            if (parts[1].Contains(" "))
             {
                 //ARRAY[20] OF Code[10]; in ARRAY[20] OF Code  [10];
-                if (str[1].Contains("ARRAY"))
+                if (parts[1].Contains("ARRAY"))
                 {
                     // Array form, for example "Amounts@1001 : ARRAY [20] OF Code[10];". ID becomes
                     // 1001, or 0 when TryParse fails. The fourth space-separated word "Code[10];"
                     // gives type Code and length 10, and the dimension [20] is not stored.
-                    var idx = str[0].Replace(";", string.Empty);
+                    var idx = parts[0].Replace(";", string.Empty);
                     int id;
                     int.TryParse(idx, out id);
                     returnValue.ID = id;
 
-                    str = str[1].Split(new[] { " " }, StringSplitOptions.None);
+                    parts = parts[1].Split(new[] { " " }, StringSplitOptions.None);
                     string type;
-                    if (str[3].Contains("["))
+                    if (parts[3].Contains("["))
                     {
-                        var e = str[3].Split(new[] { "[" }, StringSplitOptions.None);
+                        var e = parts[3].Split(new[] { "[" }, StringSplitOptions.None);
                         type = e[0];
                         size = e[1].Replace("]", string.Empty).Replace(";", string.Empty);
                     }
                     else
                     {
-                        type = str[3].Replace(";", string.Empty);
+                        type = parts[3].Replace(";", string.Empty);
                     }
 
                     returnValue.DataType = NavObjectDataTypeClass.GetDataObjectTypeByString(type);
@@ -1230,13 +1220,13 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 }
 
                 // Record 14 debit;
-                str = str[1].Split(new[] { " " }, StringSplitOptions.None);
+                parts = parts[1].Split(new[] { " " }, StringSplitOptions.None);
                 // "TEMPORARY Record 18;" gives type Record, ID 18 and IsTemporary; an ID that does
                 // not parse leaves 0.
-                if (str[0] == "TEMPORARY")
+                if (parts[0] == "TEMPORARY")
                 {
-                    type2 = str[1].TrimStart(' ').TrimEnd(' ');
-                    var idx = str[2].Replace(";", string.Empty);
+                    typeName = parts[1].TrimStart(' ').TrimEnd(' ');
+                    var idx = parts[2].Replace(";", string.Empty);
                     int id;
                     int.TryParse(idx, out id);
                     returnValue.ID = id;
@@ -1245,39 +1235,39 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 }
                 else
                 {
-                    type2 = str[0].TrimStart(' ').TrimEnd(' ');
-                    var idx = str[1].Replace(";", string.Empty);
+                    typeName = parts[0].TrimStart(' ').TrimEnd(' ');
+                    var idx = parts[1].Replace(";", string.Empty);
                     int id;
                     int.TryParse(idx, out id);
                     returnValue.ID = id;
                 }
             }
-            else if (str[1].Contains("["))
+            else if (parts[1].Contains("["))
             {
                 // "ttext[20];"
-                var e = str[1].Split(new[] { "[" }, StringSplitOptions.None);
+                var e = parts[1].Split(new[] { "[" }, StringSplitOptions.None);
                 // A bracketed type without spaces, such as Text[50];, gives type Text and length
                 // 50.
-                type2 = e[0];
+                typeName = e[0];
                 size = e[1].Replace("]", string.Empty).Replace(";", string.Empty);
             }
             else
             {
                 //debit;
-                type2 = str[1].Replace(";", string.Empty);
+                typeName = parts[1].Replace(";", string.Empty);
             }
 
             // Data type and length are set only for a recognized type word. An unrecognized word
             // containing a comma, such as the option list Open,Closed, is treated as Option.
-            var t = NavObjectDataTypeClass.GetDataObjectTypeByString(type2);
-            if (t != NavObjectDataType.Unknown)
+            var dataType = NavObjectDataTypeClass.GetDataObjectTypeByString(typeName);
+            if (dataType != NavObjectDataType.Unknown)
             {
-                returnValue.DataType = t;
+                returnValue.DataType = dataType;
                 returnValue.Length = size;
             }
             else
             {
-                if (type2.Contains(','))
+                if (typeName.Contains(','))
                 {
                     returnValue.DataType = NavObjectDataType.Option;
                 }
@@ -1285,17 +1275,17 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
             // Separately, a type word that names an object type creates a reference whose ObjectID
             // is the ID found above as text, e.g. 18 for Record 18.
-            var nType = NavObjectTypeClass.GetObjectTypeByString(type2);
-            if (nType != NavObjectType.Unknown)
+            var objectType = NavObjectTypeClass.GetObjectTypeByString(typeName);
+            if (objectType != NavObjectType.Unknown)
             {
                 var objectReference = new NavObjectReference
                 {
                     ObjectID = returnValue.ID.ToString(),
-                    ObjectType = nType
+                    ObjectType = objectType
                 };
 
                 returnValue.ReferenceProperties.Add(objectReference);
-                if (!referenceList.Any(objectReference2 => (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && objectReference2.ObjectID == objectReference.ObjectID) || (objectReference2.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && objectReference2.ObjectName == objectReference.ObjectName)))
+                if (!referenceList.Any(existingReference => (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectID != null && existingReference.ObjectID == objectReference.ObjectID) || (existingReference.ObjectType == objectReference.ObjectType && objectReference.ObjectName != null && existingReference.ObjectName == objectReference.ObjectName)))
                 {
                     referenceList.Add(objectReference);
                 }
@@ -1311,7 +1301,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// VAR declarations if present. checkCode then collects the code through the closing END;,
         /// the function is added to functions, and i ends on the line after that END;.
         /// </summary>
-        private static bool checkTrigger(string line, ref string objectText, ObservableCollection<NavObjectFunction> functions, string triggerName, string[] str, ref int i, NavObjectType currentObjectType, TriggerPosition triggerPos, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkTrigger(string line, ref string objectText, ObservableCollection<NavObjectFunction> functions, string triggerName, string[] lines, ref int i, NavObjectType currentObjectType, TriggerPosition triggerPos, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             var triggerStringVar = triggerName + "=VAR";
             var triggerStringBegin = triggerName + "=BEGIN";
@@ -1343,7 +1333,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 {
                     triggerPos.HasVar = true;
                 }
-                objectText = objectText + str[i] + "\r\n";
+                objectText = objectText + lines[i] + "\r\n";
                 i = i + 1;
 
                 while (!inVars)
@@ -1351,7 +1341,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     NavObjectVariable v;
                     // The VAR section ends at the line that is exactly BEGIN after its leading
                     // spaces; that line is left for checkCode.
-                    if (str[i].TrimStart(' ') == "BEGIN")
+                    if (lines[i].TrimStart(' ') == "BEGIN")
                     {
                         inVars = true;
                     }
@@ -1359,20 +1349,20 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         // A declaration continued on the next line, one without '@', BEGIN or END,
                         // is joined with it before parsing.
-                        if (str.Length >= i + 1 && !str[i + 1].Contains("@") && !str[i + 1].Contains("BEGIN") && !str[i + 1].Contains("END"))
+                        if (lines.Length >= i + 1 && !lines[i + 1].Contains("@") && !lines[i + 1].Contains("BEGIN") && !lines[i + 1].Contains("END"))
                         {
-                            v = getVariableFromString(str[i] + str[i + 1].TrimStart(' ').TrimEnd(' '), referenceList, navObjectCheckingLists);
-                            objectText = objectText + str[i] + "\r\n";
+                            v = getVariableFromString(lines[i] + lines[i + 1].TrimStart(' ').TrimEnd(' '), referenceList, navObjectCheckingLists);
+                            objectText = objectText + lines[i] + "\r\n";
                             i = i + 1;
                         }
                         else
                         {
-                            v = getVariableFromString(str[i], referenceList, navObjectCheckingLists);
+                            v = getVariableFromString(lines[i], referenceList, navObjectCheckingLists);
                         }
 
                         v.IsLocal = true;
                         function.Variables.Add(v);
-                        objectText = objectText + str[i] + "\r\n";
+                        objectText = objectText + lines[i] + "\r\n";
                         i = i + 1;
                     }
 
@@ -1387,7 +1377,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // at column 15 and takes code text from column 17, so more deeply indented END; lines
             // inside the code do not end the trigger.
             var endString = "END;";
-            checkCode(line, ref objectText, function.CodeLines, str, ref i, DefaultNavClass.Trigger.TriggerType.Control, startString, endString, triggerPos);
+            checkCode(line, ref objectText, function.CodeLines, lines, ref i, DefaultNavClass.Trigger.TriggerType.Control, startString, endString, triggerPos);
 
             functions.Add(function);
             return true;
@@ -1398,11 +1388,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// </summary>
         /// <param name="objectText">Ziel Objekttext</param>
         /// <param name="function">Prüffunktion</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
         /// <param name="referenceList">Verweisliste</param>
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
-        private static bool checkFunctionVars(ref string objectText, NavObjectFunction function, string[] str, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkFunctionVars(ref string objectText, NavObjectFunction function, string[] lines, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             // Reads the optional "    VAR" section after a procedure header. Without it, nothing
             // is consumed and false is returned. Otherwise every line up to the one reading BEGIN
@@ -1410,27 +1400,27 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // BEGIN line for checkCode.
             var inVars = false;
 
-            if (!str[i].StartsWith("    VAR"))
+            if (!lines[i].StartsWith("    VAR"))
             {
                 return false;
             }
 
-            objectText = objectText + str[i] + "\r\n";
+            objectText = objectText + lines[i] + "\r\n";
             i = i + 1;
 
             while (!inVars)
             {
-                if (str[i].TrimStart(' ') == "BEGIN")
+                if (lines[i].TrimStart(' ') == "BEGIN")
                 {
                     inVars = true;
                 }
                 else
                 {
-                    var v = getVariableFromString(str[i], referenceList, navObjectCheckingLists);
+                    var v = getVariableFromString(lines[i], referenceList, navObjectCheckingLists);
                     v.IsLocal = true;
 
                     function.Variables.Add(v);
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
             }
@@ -1442,37 +1432,37 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// </summary>
         /// <param name="objectText">Ziel Objekttext</param>
         /// <param name="variables">List aller gefundenen Variablen</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
         /// <param name="referenceList">Verweisliste</param>
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
-        private static bool checkGlobalVars(ref string objectText, ObservableCollection<NavObjectVariable> variables, string[] str, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkGlobalVars(ref string objectText, ObservableCollection<NavObjectVariable> variables, string[] lines, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             // Same pattern for the global VAR section of the Code block, but it ends at the first
             // blank or space-only line instead of BEGIN, and the variables keep IsLocal false. The
             // blank line stays at i for the caller to buffer.
             var inVars = false;
 
-            if (!str[i].StartsWith("    VAR"))
+            if (!lines[i].StartsWith("    VAR"))
             {
                 return false;
             }
 
-            objectText = objectText + str[i] + "\r\n";
+            objectText = objectText + lines[i] + "\r\n";
             i = i + 1;
 
             while (!inVars)
             {
-                if (str[i].TrimStart(' ') == string.Empty)
+                if (lines[i].TrimStart(' ') == string.Empty)
                 {
                     inVars = true;
                 }
                 else
                 {
-                    var v = getVariableFromString(str[i], referenceList, navObjectCheckingLists);
+                    var v = getVariableFromString(lines[i], referenceList, navObjectCheckingLists);
                     variables.Add(v);
 
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
             }
@@ -1484,9 +1474,9 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// </summary>
         /// <param name="objectText">Zielobjekttext</param>
         /// <param name="keys">List mit den Felder und Key Felder</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
-        private static bool checkKeys(ref string objectText, ObservableCollection<NavObjectKey> keys, string[] str, ref int i)
+        private static bool checkKeys(ref string objectText, ObservableCollection<NavObjectKey> keys, string[] lines, ref int i)
         {
             // A key entry starts with "    { " and may span lines. Lines are joined without
             // separator until one containing " }", which stays at i for the caller. After the
@@ -1495,33 +1485,33 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             var combineLine = string.Empty;
             var endOfKeyGroup = false;
 
-            if (!str[i].StartsWith("    { "))
+            if (!lines[i].StartsWith("    { "))
             {
                 return false;
             }
 
             while (!endOfKeyGroup)
             {
-                combineLine += str[i];
+                combineLine += lines[i];
 
-                if (str[i].Contains(" }"))
+                if (lines[i].Contains(" }"))
                 {
                     endOfKeyGroup = true;
                 }
                 else
                 {
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
             }
             combineLine = combineLine.Replace("    { ", string.Empty);
             combineLine = combineLine.Replace(" }", string.Empty);
 
-            var s = combineLine.Split(new[] { ";" }, StringSplitOptions.None);
+            var columns = combineLine.Split(new[] { ";" }, StringSplitOptions.None);
 
             var key = new NavObjectKey
             {
-                Key = s[1].TrimEnd(' ')
+                Key = columns[1].TrimEnd(' ')
             };
 
             keys.Add(key);
@@ -1534,45 +1524,45 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// </summary>
         /// <param name="objectText">Zielobjekttext</param>
         /// <param name="fieldGroups">List mit den Field-Groups Felder</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
-        private static bool checkFieldGroups(ref string objectText, ObservableCollection<NavObjectFieldGroup> fieldGroups, string[] str, ref int i)
+        private static bool checkFieldGroups(ref string objectText, ObservableCollection<NavObjectFieldGroup> fieldGroups, string[] lines, ref int i)
         {
             // Gathers lines like checkKeys. The three ';' columns become No, Type and Fields: "
             // { 1   ;DropDown ;No.,Name }" gives 1, DropDown and No.,Name. Only trailing spaces of
             // a column are trimmed.
             var combineLine = string.Empty;
-            var endOfKeyGroup = false;
+            var endOfFieldGroup = false;
 
-            if (!str[i].StartsWith("    { "))
+            if (!lines[i].StartsWith("    { "))
             {
                 return false;
             }
 
-            while (!endOfKeyGroup)
+            while (!endOfFieldGroup)
             {
-                combineLine += str[i];
+                combineLine += lines[i];
 
-                if (str[i].Contains(" }"))
+                if (lines[i].Contains(" }"))
                 {
-                    endOfKeyGroup = true;
+                    endOfFieldGroup = true;
                 }
                 else
                 {
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
             }
             combineLine = combineLine.Replace("    { ", string.Empty);
             combineLine = combineLine.Replace(" }", string.Empty);
 
-            var s = combineLine.Split(new[] { ";" }, StringSplitOptions.None);
+            var columns = combineLine.Split(new[] { ";" }, StringSplitOptions.None);
 
             var fieldGroup = new NavObjectFieldGroup
             {
-                No = s[0].TrimEnd(' '),
-                Type = s[1].TrimEnd(' '),
-                Fields = s[2].TrimEnd(' ')
+                No = columns[0].TrimEnd(' '),
+                Type = columns[1].TrimEnd(' '),
+                Fields = columns[2].TrimEnd(' ')
             };
             fieldGroups.Add(fieldGroup);
 
@@ -1791,18 +1781,18 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <param name="objectText">Zielobjekttext</param>
         /// <param name="currentObjectType">aktueller NavObject Typ</param>
         /// <param name="fields">List aller gefundenen Felder</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
         /// <param name="referenceList">Verweisliste</param>
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
-        private static bool checkFields(ref string objectText, NavObjectType currentObjectType, ObservableCollection<NavObjectField> fields, string[] str, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkFields(ref string objectText, NavObjectType currentObjectType, ObservableCollection<NavObjectField> fields, string[] lines, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             // Parses one field entry and its continuation lines. The loop looks one line ahead and
             // stops when the next line is itself a field header or closes the field list ("  }").
             // Until then, trigger lines go to checkTrigger, and other lines are buffered and added
             // to the field's property text, separated by CRLF. The entry's last line stays at i
             // for the caller.
-            if (!str[i].StartsWith("    { "))
+            if (!lines[i].StartsWith("    { "))
             {
                 return false;
             }
@@ -1812,8 +1802,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // { 10000000;0;Z_komplett aufgesetzt         ;Boolean         ;Description=Prüfe ab hier die Script-Korrektheit,ENU=Check from here the script fixes }
             // { 1430702 ;1 ;Group              ; CaptionML=[ENU=Group;
             //                                             DEU=Gruppe] }
-            var FULLLINE = str[i];
-            var line = FULLLINE;
+            var line = lines[i];
             var field = getFieldObjectFromLine(ref line);
             if (field == null)
             {
@@ -1822,23 +1811,23 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
             // triggerLine starts as the padded remainder of the header, so a trigger written on
             // the header line is matched at its real column; later it is the current raw line.
-            var triggerLine = line != string.Empty ? line : str[i];
+            var triggerLine = line != string.Empty ? line : lines[i];
 
             while (true)
             {
-                var line2 = str[i + 1];
-                if (getFieldObjectFromLine(ref line2) != null || str[i + 1].StartsWith("  }"))
+                var nextLine = lines[i + 1];
+                if (getFieldObjectFromLine(ref nextLine) != null || lines[i + 1].StartsWith("  }"))
                 {
                     break;
                 }
 
-                var triggerPos = triggerPosition(str[i], DefaultNavClass.Trigger.GetList(currentObjectType, DefaultNavClass.Trigger.TriggerType.Control));
+                var triggerPos = triggerPosition(lines[i], DefaultNavClass.Trigger.GetList(currentObjectType, DefaultNavClass.Trigger.TriggerType.Control));
 
                 if (triggerPos != null)
                 {
                     // checkTrigger moves the trigger's code into field.Trigger and sets i to the
                     // line after its END;.
-                    if (checkTrigger(triggerLine, ref objectText, field.Trigger, triggerPos.Triggername, str, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
+                    if (checkTrigger(triggerLine, ref objectText, field.Trigger, triggerPos.Triggername, lines, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
                     {
                         // skip check from text, Procedure are checked in Sub
                     }
@@ -1851,16 +1840,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         line = line + "\r\n";
                     }
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
 
-                    if (str[i].TrimStart(' ').TrimEnd(' ') != string.Empty)
+                    if (lines[i].TrimStart(' ').TrimEnd(' ') != string.Empty)
                     {
-                        line = line + str[i];
+                        line = line + lines[i];
                     }
                 }
 
-                triggerLine = str[i];
+                triggerLine = lines[i];
             }
 
             // Brace markers are stripped and the lines are trimmed and joined without separator,
@@ -1885,43 +1874,42 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <param name="objectText">Zielobjekttext</param>
         /// <param name="currentObjectType">aktueller NavObject Typ</param>
         /// <param name="actions">List aller gefundenen Felder</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
         /// <param name="referenceList">Verweisliste</param>
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
-        private static bool checkActions(ref string objectText, NavObjectType currentObjectType, ObservableCollection<NavObjectAction> actions, string[] str, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkActions(ref string objectText, NavObjectType currentObjectType, ObservableCollection<NavObjectAction> actions, string[] lines, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             // Same procedure as checkFields for action entries: entries start with "      {", the
             // list ends at a line starting with "    }", and triggers come from the ActionList
             // trigger list.
-            if (!str[i].StartsWith("      {"))
+            if (!lines[i].StartsWith("      {"))
             {
                 return false;
             }
 
-            var FULLLINE = str[i];
-            var line = FULLLINE;
+            var line = lines[i];
             var action = getActionObjectFromLine(ref line);
             if (action == null)
             {
                 return false;
             }
 
-            var triggerLine = line != string.Empty ? line : str[i];
+            var triggerLine = line != string.Empty ? line : lines[i];
 
             while (true)
             {
-                var line2 = str[i + 1];
-                if (getActionObjectFromLine(ref line2) != null || str[i + 1].StartsWith("    }"))
+                var nextLine = lines[i + 1];
+                if (getActionObjectFromLine(ref nextLine) != null || lines[i + 1].StartsWith("    }"))
                 {
                     break;
                 }
 
-                var triggerPos = triggerPosition(str[i], DefaultNavClass.Trigger.GetList(currentObjectType, DefaultNavClass.Trigger.TriggerType.ActionList));
+                var triggerPos = triggerPosition(lines[i], DefaultNavClass.Trigger.GetList(currentObjectType, DefaultNavClass.Trigger.TriggerType.ActionList));
 
                 if (triggerPos != null)
                 {
-                    if (checkTrigger(triggerLine, ref objectText, action.Trigger, triggerPos.Triggername, str, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
+                    if (checkTrigger(triggerLine, ref objectText, action.Trigger, triggerPos.Triggername, lines, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
                     {
                         // skip check from text, Procedure are checked in Sub
                     }
@@ -1932,16 +1920,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         line = line + "\r\n";
                     }
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
 
-                    if (str[i].TrimStart(' ').TrimEnd(' ') != string.Empty)
+                    if (lines[i].TrimStart(' ').TrimEnd(' ') != string.Empty)
                     {
-                        line = line + str[i];
+                        line = line + lines[i];
                     }
                 }
 
-                triggerLine = str[i];
+                triggerLine = lines[i];
             }
 
             line = line.Replace("      {", string.Empty);
@@ -1963,43 +1951,42 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <param name="objectText">Zielobjekttext</param>
         /// <param name="currentObjectType">aktueller NavObject Typ</param>
         /// <param name="controls">List aller gefundenen Felder</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
         /// <param name="referenceList">Verweisliste</param>
         /// <param name="navObjectCheckingLists">Checkliste für NavObjects</param>
-        private static bool checkControls(ref string objectText, NavObjectType currentObjectType, ObservableCollection<NavObjectControl> controls, string[] str, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkControls(ref string objectText, NavObjectType currentObjectType, ObservableCollection<NavObjectControl> controls, string[] lines, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             // Same procedure as checkFields for controls, except that page and form headers are
             // read with different column orders and a MENUITEMS section is split off from the
             // property text.
-            if (!str[i].StartsWith("    {"))
+            if (!lines[i].StartsWith("    {"))
             {
                 return false;
             }
 
-            var FULLLINE = str[i];
-            var line = FULLLINE;
+            var line = lines[i];
             var control = currentObjectType == NavObjectType.Page ? getPageControlObjectFromLine(ref line) : getControlObjectFromLine(ref line);
             if (control == null)
             {
                 return false;
             }
 
-            var triggerLine = line != string.Empty ? line : str[i];
+            var triggerLine = line != string.Empty ? line : lines[i];
 
             while (true)
             {
-                var line2 = str[i + 1];
-                if (getControlObjectFromLine(ref line2) != null || str[i + 1].StartsWith("  }"))
+                var nextLine = lines[i + 1];
+                if (getControlObjectFromLine(ref nextLine) != null || lines[i + 1].StartsWith("  }"))
                 {
                     break;
                 }
 
-                var triggerPos = triggerPosition(str[i], DefaultNavClass.Trigger.GetList(currentObjectType, DefaultNavClass.Trigger.TriggerType.Control));
+                var triggerPos = triggerPosition(lines[i], DefaultNavClass.Trigger.GetList(currentObjectType, DefaultNavClass.Trigger.TriggerType.Control));
 
                 if (triggerPos != null)
                 {
-                    if (checkTrigger(triggerLine, ref objectText, control.Trigger, triggerPos.Triggername, str, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
+                    if (checkTrigger(triggerLine, ref objectText, control.Trigger, triggerPos.Triggername, lines, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
                     {
                         // skip check from text, Procedure are checked in Sub
                     }
@@ -2010,16 +1997,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         line = line + "\r\n";
                     }
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
 
-                    if (str[i].TrimStart(' ').TrimEnd(' ') != string.Empty)
+                    if (lines[i].TrimStart(' ').TrimEnd(' ') != string.Empty)
                     {
-                        line = line + str[i];
+                        line = line + lines[i];
                     }
                 }
 
-                triggerLine = str[i];
+                triggerLine = lines[i];
             }
 
             line = line.Replace("    {", string.Empty);
@@ -2036,21 +2023,21 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // line included, goes to singleLinesForMenuItems and is left out of the property
             // string. The array is sized to those lines: with five lines and the menu at index 2
             // it holds three entries.
-            for (var i2 = 0; i2 < singlelines.Length; i2++)
+            for (var lineIndex = 0; lineIndex < singlelines.Length; lineIndex++)
             {
                 var haveItem = false;
-                if (singlelines[i2].Contains("Menu=MENUITEMS") || haveMenuItems)
+                if (singlelines[lineIndex].Contains("Menu=MENUITEMS") || haveMenuItems)
                 {
                     if (!haveMenuItems)
                     {
-                        singleLinesForMenuItems = new string[singlelines.Length - i2];
+                        singleLinesForMenuItems = new string[singlelines.Length - lineIndex];
                     }
 
                     haveMenuItems = true;
                     if (singleLinesForMenuItems != null)
                     {
-                        // Subtracting the start index maps i2 = 2, 3, 4 onto slots 0, 1, 2.
-                        singleLinesForMenuItems[i2 - (singlelines.Length - singleLinesForMenuItems.Length)] = singlelines[i2];
+                        // Subtracting the start index maps lineIndex = 2, 3, 4 onto slots 0, 1, 2.
+                        singleLinesForMenuItems[lineIndex - (singlelines.Length - singleLinesForMenuItems.Length)] = singlelines[lineIndex];
                     }
 
                     haveItem = true;
@@ -2058,7 +2045,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
                 if (!haveItem)
                 {
-                    propertyString += singlelines[i2].TrimStart(' ').TrimEnd(' ');
+                    propertyString += singlelines[lineIndex].TrimStart(' ').TrimEnd(' ');
                 }
             }
             // Properties come from the non-menu text. checkMenuItems returns at once for a null
@@ -2078,23 +2065,23 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// the item's Trigger collection, or a property of the item. The last item is stored after
         /// the loop.
         /// </summary>
-        private static bool checkMenuItems(NavObjectType currentObjectType, ObservableCollection<NavObjectMenuItem> menuItems, string[] line, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkMenuItems(NavObjectType currentObjectType, ObservableCollection<NavObjectMenuItem> menuItems, string[] lines, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             if (menuItems == null)
             {
                 return false;
             }
 
-            if (line == null)
+            if (lines == null)
             {
                 return false;
             }
 
             NavObjectMenuItem menuItem = null;
 
-            for (var i = 0; i < line.Length; i++)
+            for (var i = 0; i < lines.Length; i++)
             {
-                var itemLine = line[i];
+                var itemLine = lines[i];
                 var propertyString = string.Empty;
                 if (itemLine.TrimStart(' ').TrimEnd(' ').StartsWith("ID="))
                 {
@@ -2121,7 +2108,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                                 // propertyString only serves as the text buffer checkTrigger
                                 // requires; these lines were already buffered while checkControls
                                 // gathered the control.
-                                if (checkTrigger(itemLine, ref propertyString, menuItem.Trigger, "OnPush", line, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
+                                if (checkTrigger(itemLine, ref propertyString, menuItem.Trigger, "OnPush", lines, ref i, currentObjectType, triggerPos, referenceList, navObjectCheckingLists))
                                 {
                                     // skip
                                 }
@@ -2182,19 +2169,19 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     return false;
                 }
 
-                var i2 = 0;
+                var valueEnd = 0;
                 var property = string.Empty;
                 if (line.Length >= i + 1 && line[i + 1] == '[')
                 {
                     // Suche bis zum nächsten geschlossenen eckigen Kammer '].'
-                    i2 = line.IndexOf(']', i + 1);
-                    property = line.Length >= i2 + 2 ? line.Substring(0, i2 + 2) : line.Substring(0, i2 + 1);
+                    valueEnd = line.IndexOf(']', i + 1);
+                    property = line.Length >= valueEnd + 2 ? line.Substring(0, valueEnd + 2) : line.Substring(0, valueEnd + 1);
                 }
                 else
                 {
                     // bis zum nächsten Semikolon
-                    i2 = line.IndexOf(';');
-                    property = i2 != -1 ? line.Substring(0, i2 + 1) : line;
+                    valueEnd = line.IndexOf(';');
+                    property = valueEnd != -1 ? line.Substring(0, valueEnd + 1) : line;
                 }
 
                 var prop = getPropertyFromString(currentObjectType, property, referenceList, navObjectCheckingLists);
@@ -2255,14 +2242,14 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             return line;
         }
 
-        private static bool checkFunctions(ref string objectText, ObservableCollection<NavObjectFunction> functions, string[] str, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
+        private static bool checkFunctions(ref string objectText, ObservableCollection<NavObjectFunction> functions, string[] lines, ref int i, ObservableCollection<NavObjectReference> referenceList, NavObjectCheckingLists navObjectCheckingLists)
         {
             // Parses a procedure or event header, its optional VAR section and its code. The name
             // lies between the keyword and '@', and the parameters between the first '(' and the
             // last ')', split on ';'. "    PROCEDURE CalcTotal@1(Amount@1000 : Decimal;Qty@1001 :
             // Integer) : Decimal;" gives name CalcTotal and two parameters; text after the last
             // ')' is not stored.
-            if (!str[i].StartsWith("    PROCEDURE") && !str[i].StartsWith("    LOCAL PROCEDURE") && !str[i].StartsWith("    EVENT"))
+            if (!lines[i].StartsWith("    PROCEDURE") && !lines[i].StartsWith("    LOCAL PROCEDURE") && !lines[i].StartsWith("    EVENT"))
             {
                 return false;
             }
@@ -2271,90 +2258,90 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // down and defines the code column for checkCode.
             TriggerPosition triggerPosition = null;
 
-            if (str[i].StartsWith("    PROCEDURE"))
+            if (lines[i].StartsWith("    PROCEDURE"))
             {
                 triggerPosition = new TriggerPosition("    PROCEDURE");
             }
 
-            if (str[i].StartsWith("    LOCAL PROCEDURE"))
+            if (lines[i].StartsWith("    LOCAL PROCEDURE"))
             {
                 triggerPosition = new TriggerPosition("    LOCAL PROCEDURE");
             }
 
-            if (str[i].StartsWith("    EVENT"))
+            if (lines[i].StartsWith("    EVENT"))
             {
                 triggerPosition = new TriggerPosition("    EVENT");
             }
 
-            var firstBr = str[i].IndexOf("(");
-            var lastBr = str[i].LastIndexOf(")");
-            var l1 = str[i].Substring(0, firstBr);
-            var l2 = str[i].Substring(firstBr, str[i].Length - firstBr - (str[i].Length - lastBr) + 1);
+            var firstBr = lines[i].IndexOf("(");
+            var lastBr = lines[i].LastIndexOf(")");
+            var nameText = lines[i].Substring(0, firstBr);
+            var parameterText = lines[i].Substring(firstBr, lines[i].Length - firstBr - (lines[i].Length - lastBr) + 1);
             var function = new NavObjectFunction();
 
             var eventSub = string.Empty;
 
             // Event PublisherName
-            if (str[i].StartsWith("    EVENT"))
+            if (lines[i].StartsWith("    EVENT"))
             {
                 // Event headers name the publisher and the event around "::". "    EVENT
                 // Sender@1000::OnAfterPost@3(...)" gives eventSub Sender and continues with
                 // "OnAfterPost@3", so the stored name is "Sender ::OnAfterPost".
-                var l4 = l1.Split(new[] { "::" }, StringSplitOptions.None);
-                eventSub = l4[0].Replace("    EVENT", string.Empty).TrimStart(' ');
+                var eventParts = nameText.Split(new[] { "::" }, StringSplitOptions.None);
+                eventSub = eventParts[0].Replace("    EVENT", string.Empty).TrimStart(' ');
                 eventSub = eventSub.TrimEnd(' ');
 
                 // OnAfterCheckPurchaseDoc(PurchHeader@1102059005 : Record 38;PreviewMode@1102059000 : Boolean) 
-                var l5 = eventSub.Split(new[] { "@" }, StringSplitOptions.None);
-                l5[0] = l5[0].TrimStart(' ');
-                eventSub = l5[0].TrimEnd(' ');
+                var publisherParts = eventSub.Split(new[] { "@" }, StringSplitOptions.None);
+                publisherParts[0] = publisherParts[0].TrimStart(' ');
+                eventSub = publisherParts[0].TrimEnd(' ');
 
-                l1 = l4[1];
+                nameText = eventParts[1];
             }
 
-            var l = l1.Split(new[] { "@" }, StringSplitOptions.None);
+            var nameParts = nameText.Split(new[] { "@" }, StringSplitOptions.None);
 
-            if (str[i].StartsWith("    PROCEDURE"))
+            if (lines[i].StartsWith("    PROCEDURE"))
             {
                 function.IsLocal = false;
-                l[0] = l[0].Replace("    PROCEDURE", string.Empty).TrimStart(' ');
-                l[0] = l[0].TrimEnd(' ');
+                nameParts[0] = nameParts[0].Replace("    PROCEDURE", string.Empty).TrimStart(' ');
+                nameParts[0] = nameParts[0].TrimEnd(' ');
             }
 
-            if (str[i].StartsWith("    LOCAL PROCEDURE"))
+            if (lines[i].StartsWith("    LOCAL PROCEDURE"))
             {
                 function.IsLocal = true;
-                l[0] = l[0].Replace("    LOCAL PROCEDURE", string.Empty).TrimStart(' ');
-                l[0] = l[0].TrimEnd(' ');
+                nameParts[0] = nameParts[0].Replace("    LOCAL PROCEDURE", string.Empty).TrimStart(' ');
+                nameParts[0] = nameParts[0].TrimEnd(' ');
             }
 
-            if (str[i].StartsWith("    EVENT"))
+            if (lines[i].StartsWith("    EVENT"))
             {
                 function.IsLocal = false;
-                l[0] = eventSub + " ::" + l[0].TrimStart(' ').TrimEnd(' ');
+                nameParts[0] = eventSub + " ::" + nameParts[0].TrimStart(' ').TrimEnd(' ');
             }
 
-            function.Name = l[0];
-            l[1] = l[1].TrimStart(' ');
+            function.Name = nameParts[0];
+            nameParts[1] = nameParts[1].TrimStart(' ');
 
-            l[1] = l[1].TrimEnd(' ');
+            nameParts[1] = nameParts[1].TrimEnd(' ');
 
             // All parentheses are removed, including any inside the parameter text.
-            l2 = l2.Replace("(", string.Empty).Replace(")", string.Empty);
+            parameterText = parameterText.Replace("(", string.Empty).Replace(")", string.Empty);
 
-            if (l2 != string.Empty)
+            if (parameterText != string.Empty)
             {
                 // Select is lazy: each parameter is parsed while the foreach below enumerates it,
                 // and any reference it names enters referenceList at that moment.
-                var params2 = l2.Split(new[] { ";" }, StringSplitOptions.None);
-                var returnValue = params2.Select((string s) => getVariableFromString(s, referenceList, navObjectCheckingLists));
-                foreach (var v in returnValue)
+                var parameters = parameterText.Split(new[] { ";" }, StringSplitOptions.None);
+                var parameterVariables = parameters.Select(parameter => getVariableFromString(parameter, referenceList, navObjectCheckingLists));
+                foreach (var v in parameterVariables)
                 {
                     function.Parameter.Add(v);
                 }
             }
 
-            objectText = objectText + str[i] + "\r\n";
+            objectText = objectText + lines[i] + "\r\n";
             i = i + 1;
 
             if (triggerPosition != null)
@@ -2367,12 +2354,12 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
             // The VAR section is optional; without one, i stays put and checkCode looks at the
             // line right after the header.
-            checkFunctionVars(ref objectText, function, str, ref i, referenceList, navObjectCheckingLists);
+            checkFunctionVars(ref objectText, function, lines, ref i, referenceList, navObjectCheckingLists);
 
-            // str[i] serves as first line and must contain "BEGIN", padded by IndexTrigger spaces
+            // lines[i] serves as first line and must contain "BEGIN", padded by IndexTrigger spaces
             // when that is not -1; otherwise checkCode consumes nothing and returns false, and the
             // function is still added.
-            checkCode(str[i], ref objectText, function.CodeLines, str, ref i, DefaultNavClass.Trigger.TriggerType.Object, "BEGIN", "END;", triggerPosition);
+            checkCode(lines[i], ref objectText, function.CodeLines, lines, ref i, DefaultNavClass.Trigger.TriggerType.Object, "BEGIN", "END;", triggerPosition);
 
             functions.Add(function);
             return true;
@@ -2383,9 +2370,9 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// </summary>
         /// <param name="objectText">Zielobjekttext</param>
         /// <param name="documentations">Definitions Objekt List</param>
-        /// <param name="str">Array vom Objekttext</param>
+        /// <param name="lines">Array vom Objekttext</param>
         /// <param name="i">Änderungsrate von Objekt</param>
-        private static bool checkDocumentation(ref string objectText, ObservableCollection<NavObjectDocumentation> documentations, string[] str, ref int i)
+        private static bool checkDocumentation(ref string objectText, ObservableCollection<NavObjectDocumentation> documentations, string[] lines, ref int i)
         {
             var endOfDefinition = false;
 
@@ -2393,35 +2380,35 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // are buffered. Every line up to "    END." is then stored as a documentation line,
             // except lines starting with "    }", which are only buffered. The END. line stays at
             // i for the caller.
-            if (!str[i].StartsWith("    BEGIN") || !str[i + 1].StartsWith("    {"))
+            if (!lines[i].StartsWith("    BEGIN") || !lines[i + 1].StartsWith("    {"))
             {
                 return false;
             }
 
-            objectText = objectText + str[i] + "\r\n";
-            objectText = objectText + str[i + 1] + "\r\n";
+            objectText = objectText + lines[i] + "\r\n";
+            objectText = objectText + lines[i + 1] + "\r\n";
             i = i + 2;
 
             while (!endOfDefinition)
             {
-                if (str[i].StartsWith("    END."))
+                if (lines[i].StartsWith("    END."))
                 {
                     endOfDefinition = true;
                 }
-                else if (str[i].StartsWith("    }"))
+                else if (lines[i].StartsWith("    }"))
                 {
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
                 else
                 {
                     var doc = new NavObjectDocumentation
                     {
-                        DocumentationLine = str[i]
+                        DocumentationLine = lines[i]
                     };
 
                     documentations.Add(doc);
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
             }
@@ -2432,7 +2419,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <summary>
         /// Nav Code aufnehmen
         /// </summary>
-        private static bool checkCode(string firstLine, ref string objectText, ObservableCollection<NavObjectCode> codes, string[] str, ref int i, DefaultNavClass.Trigger.TriggerType type, string startString, string endString, TriggerPosition triggerPosition)
+        private static bool checkCode(string firstLine, ref string objectText, ObservableCollection<NavObjectCode> codes, string[] lines, ref int i, DefaultNavClass.Trigger.TriggerType type, string startString, string endString, TriggerPosition triggerPosition)
         {
             // Collects the code lines of a trigger or procedure. startString and endString arrive
             // unindented and are padded with spaces to the columns recorded in triggerPosition;
@@ -2488,7 +2475,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     break;
             }
 
-            objectText = objectText + str[i] + "\r\n";
+            objectText = objectText + lines[i] + "\r\n";
             i = i + 1;
 
             while (!endOfCode)
@@ -2496,11 +2483,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                 // Because StartsWith is used on the padded text, indentation is part of the match:
                 // with endString padded to column 15, an END; at column 17 belongs to nested code
                 // and is stored as a code line.
-                if (str[i].StartsWith(endString))
+                if (lines[i].StartsWith(endString))
                 {
                     endOfCode = true;
                     // last line
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
                 else
@@ -2509,7 +2496,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     var startRange = 0;
 
                     string line;
-                    if (str[i].TrimStart(' ').TrimEnd(' ') == string.Empty)
+                    if (lines[i].TrimStart(' ').TrimEnd(' ') == string.Empty)
                     {
                         line = string.Empty;
                     }
@@ -2530,11 +2517,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         // A line with text left of that column is stored as an empty code line,
                         // and so is a blank line. With the column at 17, a line of 17 spaces
                         // followed by "x := 1;" stores "x := 1;".
-                        var x = str[i].Substring(0, startRange).TrimStart(' ');
+                        var indent = lines[i].Substring(0, startRange).TrimStart(' ');
 
-                        if (x == string.Empty)
+                        if (indent == string.Empty)
                         {
-                            line = str[i].Substring(startRange, str[i].Length - startRange);
+                            line = lines[i].Substring(startRange, lines[i].Length - startRange);
                         }
                         else
                         {
@@ -2545,7 +2532,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     code.CodeLine = line;
                     codes.Add(code);
 
-                    objectText = objectText + str[i] + "\r\n";
+                    objectText = objectText + lines[i] + "\r\n";
                     i = i + 1;
                 }
             }
@@ -2556,11 +2543,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
         /// <summary>
         /// Prüft ob in der Zeile das Objekt endet
         /// </summary>
-        private static bool isObjectAtEnd(ref string objectText, string[] str, ref int i)
+        private static bool isObjectAtEnd(ref string objectText, string[] lines, ref int i)
         {
             // An object ends at a line beginning with '}' in column 0. The caller has already
             // buffered that line, and an extra CRLF is appended after it.
-            if (!str[i].StartsWith("}"))
+            if (!lines[i].StartsWith("}"))
             {
                 return false;
             }
@@ -2658,14 +2645,14 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             // text is Table, and the number part " 0000000018" keeps its leading space, which
             // Int32.Parse accepts, giving 18. An empty name returns null; a name without a space
             // makes IndexOf return -1 and Substring throw.
-            var s = Path.GetFileNameWithoutExtension(fileName);
-            if (string.IsNullOrEmpty(s))
+            var baseName = Path.GetFileNameWithoutExtension(fileName);
+            if (string.IsNullOrEmpty(baseName))
             {
                 return null;
             }
 
-            var type = s.Substring(0, s.IndexOf(" "));
-            var number = s.Substring(s.IndexOf(" "), s.Length - s.IndexOf(" "));
+            var type = baseName.Substring(0, baseName.IndexOf(" "));
+            var number = baseName.Substring(baseName.IndexOf(" "), baseName.Length - baseName.IndexOf(" "));
 
             return new SimpleNavObject(Int32.Parse(number), type);
         }
@@ -2755,8 +2742,8 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     value = content.Substring(idx, content.IndexOf("\r\n", idx) - idx).Replace("\r\n", string.Empty);
                     value = checkIfStatementWhere(value);
                     value = getTableFromTableString(value);
-                    var n = StringNumeric.GetStringNumeric(value);
-                    if (n.TextString == "Table")
+                    var numeric = StringNumeric.GetStringNumeric(value);
+                    if (numeric.TextString == "Table")
                     {
                         return true;
                     }
@@ -2770,7 +2757,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     {
                         if (value.StartsWith("ELSE "))
                         {
-                            value = (value.Remove(0, 5));
+                            value = value.Remove(0, 5);
                         }
                         var elseIndex = value.IndexOf("ELSE IF", System.StringComparison.Ordinal);
 
@@ -2783,11 +2770,10 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                         var ifBlock = value.Substring(0, elseIndex);
                         ifBlock = checkIfStatementWhere(ifBlock);
                         var lastBr = ifBlock.LastIndexOf(")");
-                        var str2 = ifBlock.Remove(0, lastBr + 1).TrimStart(' ');
-                        var str3 = str2.TrimEnd(' ');
-                        str3 = getTableFromTableString(str3);
-                        var n = StringNumeric.GetStringNumeric(str3);
-                        if (n.TextString == "Table")
+                        var tableName = ifBlock.Remove(0, lastBr + 1).TrimStart(' ').TrimEnd(' ');
+                        tableName = getTableFromTableString(tableName);
+                        var numeric = StringNumeric.GetStringNumeric(tableName);
+                        if (numeric.TextString == "Table")
                         {
                             return true;
                         }
