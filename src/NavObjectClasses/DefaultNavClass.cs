@@ -741,16 +741,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       /// </summary>
       public static IEnumerable<Block> GetList()
       {
-        var joinStrings =
+        var joinBlocks =
            new List<Block>();
-        joinStrings.AddRange(Codeunit.GetList());
-        joinStrings.AddRange(Dataport.GetList());
-        joinStrings.AddRange(Form.GetList());
-        joinStrings.AddRange(Page.GetList());
-        joinStrings.AddRange(Report.GetList());
-        joinStrings.AddRange(Table.GetList());
-        joinStrings.AddRange(XMLport.GetList());
-        return joinStrings;
+        joinBlocks.AddRange(Codeunit.GetList());
+        joinBlocks.AddRange(Dataport.GetList());
+        joinBlocks.AddRange(Form.GetList());
+        joinBlocks.AddRange(Page.GetList());
+        joinBlocks.AddRange(Report.GetList());
+        joinBlocks.AddRange(Table.GetList());
+        joinBlocks.AddRange(XMLport.GetList());
+        return joinBlocks;
       }
 
       /// <summary>
@@ -759,39 +759,39 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       /// </summary>
       public static IEnumerable<Block> GetList(NavObjectType type)
       {
-        IEnumerable<Block> joinStrings =
+        IEnumerable<Block> joinBlocks =
             new List<Block>();
         switch (type)
         {
           case NavObjectType.Codeunit:
-            joinStrings = Codeunit.GetList();
+            joinBlocks = Codeunit.GetList();
             break;
           case NavObjectType.Dataport:
-            joinStrings = Dataport.GetList();
+            joinBlocks = Dataport.GetList();
             break;
           case NavObjectType.Form:
-            joinStrings = Form.GetList();
+            joinBlocks = Form.GetList();
             break;
           case NavObjectType.MenuSuite:
-            joinStrings = Menusuite.GetList();
+            joinBlocks = Menusuite.GetList();
             break;
           case NavObjectType.Page:
-            joinStrings = Page.GetList();
+            joinBlocks = Page.GetList();
             break;
           case NavObjectType.Table:
-            joinStrings = Table.GetList();
+            joinBlocks = Table.GetList();
             break;
           case NavObjectType.XMLport:
-            joinStrings = XMLport.GetList();
+            joinBlocks = XMLport.GetList();
             break;
           case NavObjectType.Query:
-            joinStrings = Query.GetList();
+            joinBlocks = Query.GetList();
             break;
           case NavObjectType.Report:
-            joinStrings = Report.GetList();
+            joinBlocks = Report.GetList();
             break;
         }
-        return joinStrings;
+        return joinBlocks;
       }
 
       /// <summary>
@@ -808,23 +808,20 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          // Reads the cache into a local and returns it when already built; otherwise it creates
-          // the block and stores it. Every later read returns that same object, so a change to its
-          // properties shows up in every list that contains it. All the block properties below
-          // follow this pattern.
-          var t = _fieldGroups;
-          if (t != null)
-            return t;
+          // Returns the cached block when already built; otherwise it creates the block and stores
+          // it. Every later read returns that same object, so a change to its properties shows up
+          // in every list that contains it. All the block properties below follow this pattern.
+          if (_fieldGroups != null)
+            return _fieldGroups;
           // StartPosition 2 matches the two leading spaces in the name and brace strings. SubBlock
           // stays null for every block except Properties, so any walk over sub-blocks needs a null
           // check.
-          t = new Block { Name = "  FIELDGROUPS",
+          _fieldGroups = new Block { Name = "  FIELDGROUPS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _fieldGroups = t;
-          return t;
+          return _fieldGroups;
         }
       }
 
@@ -832,21 +829,19 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _actionList;
-          if (t != null)
-            return t;
+          if (_actionList != null)
+            return _actionList;
           // Nested one level deeper than the other blocks: each string has four leading spaces,
           // hence StartPosition 4. The Name is the same text as
           // SpecificProperties.ObjectSpecificProperty.ActionList.
-          t = new Block
+          _actionList = new Block
           {
             Name = "    ActionList=ACTIONS",
             BlockBeginString = "    {",
             BlockEndString = "    }",
             StartPosition = 4
           };
-          _actionList = t;
-          return t;
+          return _actionList;
         }
       }
 
@@ -854,18 +849,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _controls;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_controls != null)
+            return _controls;
+          _controls = new Block
           {
             Name = "  CONTROLS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _controls = t;
-          return t;
+          return _controls;
         }
       }
 
@@ -873,18 +866,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _objectProperties;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_objectProperties != null)
+            return _objectProperties;
+          _objectProperties = new Block
           {
             Name = "  OBJECT-PROPERTIES",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _objectProperties = t;
-          return t;
+          return _objectProperties;
         }
       }
 
@@ -892,12 +883,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get 
         { 
-          var t = _properties;
-          if(t !=null)
-            return t;
+          if (_properties != null)
+            return _properties;
           // The only block with sub-blocks. Building Properties first reads the ActionList
           // property, so Properties.SubBlock[0] and Blocks.ActionList are always the same object.
-          t = new Block
+          _properties = new Block
           {
             Name = "  PROPERTIES",
             BlockBeginString = "  {",
@@ -905,8 +895,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             StartPosition = 2,
             SubBlock = new List<Block>{ActionList}
           };
-          _properties = t;
-          return t; 
+          return _properties; 
         }
       }
 
@@ -914,18 +903,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _fields;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_fields != null)
+            return _fields;
+          _fields = new Block
           {
             Name = "  FIELDS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _fields = t;
-          return t;
+          return _fields;
         }
       }
 
@@ -933,18 +920,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _keys;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_keys != null)
+            return _keys;
+          _keys = new Block
           {
             Name = "  KEYS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _keys = t;
-          return t;
+          return _keys;
         }
       }
 
@@ -952,18 +937,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _code;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_code != null)
+            return _code;
+          _code = new Block
           {
             Name = "  CODE",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _code = t;
-          return t;
+          return _code;
         }
       }
 
@@ -971,18 +954,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _events;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_events != null)
+            return _events;
+          _events = new Block
           {
             Name = "  EVENTS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _events = t;
-          return t;
+          return _events;
         }
       }
 
@@ -990,18 +971,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _elements;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_elements != null)
+            return _elements;
+          _elements = new Block
           {
             Name = "  ELEMENTS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _elements = t;
-          return t;
+          return _elements;
         }
       }
 
@@ -1009,18 +988,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _requestForm;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_requestForm != null)
+            return _requestForm;
+          _requestForm = new Block
           {
             Name = "  REQUESTFORM",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _requestForm = t;
-          return t;
+          return _requestForm;
         }
       }
 
@@ -1028,18 +1005,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _requestPage;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_requestPage != null)
+            return _requestPage;
+          _requestPage = new Block
           {
             Name = "  REQUESTPAGE",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _requestPage = t;
-          return t;
+          return _requestPage;
         }
       }
 
@@ -1047,18 +1022,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _dataItems;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_dataItems != null)
+            return _dataItems;
+          _dataItems = new Block
           {
             Name = "  DATAITEMS",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _dataItems = t;
-          return t;
+          return _dataItems;
         }
       }
 
@@ -1066,18 +1039,16 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
       {
         get
         {
-          var t = _menuNodes;
-          if (t != null)
-            return t;
-          t = new Block
+          if (_menuNodes != null)
+            return _menuNodes;
+          _menuNodes = new Block
           {
             Name = "  MENUNODES",
             BlockBeginString = "  {",
             BlockEndString = "  }",
             StartPosition = 2
           };
-          _menuNodes = t;
-          return t;
+          return _menuNodes;
         }
       }
 
