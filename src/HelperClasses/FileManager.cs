@@ -24,17 +24,17 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses {
         /// </summary>
         static public string ConvertFileToNavRdyImportFile(string fileName) {
             string fileContent = NavObjectTextExtractor.GetObjectTextFromFile(fileName);
-            var ansi = EncodingNavisionHelper.UnicodeToOem(fileContent);
+            var oem = EncodingNavisionHelper.UnicodeToOem(fileContent);
             var shortFileName = Path.GetFileName(fileName);
             if (shortFileName == null) return string.Empty;
             string tempFileName = Path.Combine(Path.GetTempPath(), shortFileName);
-            File.WriteAllBytes(tempFileName, ansi);
+            File.WriteAllBytes(tempFileName, oem);
             return tempFileName;
         }
 
         static public void ExportToNavRdyImportFile(string fileName, string content) {
-            var stream = EncodingNavisionHelper.UnicodeToOem(content);
-            File.WriteAllBytes(fileName, stream);
+            var oem = EncodingNavisionHelper.UnicodeToOem(content);
+            File.WriteAllBytes(fileName, oem);
         }
 
         static public string ImportNavRdyImportFile(string fileName) {

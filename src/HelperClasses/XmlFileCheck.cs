@@ -56,10 +56,10 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
                 var attrID = findAttributeByName(pageNode, "ID");
                 if (attrID == null) continue;
 
-                var transformationN = findNodeByName(pageNode, "Transformation");
-                if (transformationN == null) continue;
+                var transformationNode = findNodeByName(pageNode, "Transformation");
+                if (transformationNode == null) continue;
 
-                var attrFormType = findAttributeByName(transformationN, "FormType");
+                var attrFormType = findAttributeByName(transformationNode, "FormType");
                 if (attrFormType == null) continue;
 
 
@@ -107,10 +107,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
             // declares a default namespace. Removing that text and reparsing places them in the
             // inherited namespace. The replacement covers the whole document, including any such
             // declarations already present in the loaded file.
-            string test = doc.InnerXml;
-            var test2 = reg.Replace(test, string.Empty);
-
-            doc.LoadXml(test2);
+            doc.LoadXml(reg.Replace(doc.InnerXml, string.Empty));
 
             doc.Save(fullPath);
            
@@ -300,20 +297,20 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
             // FactBoxArea is reused.
             if (!node.HasChildNodes)
             {
-                var areaTempNode = doc.CreateNode(XmlNodeType.Element, "FactBoxArea", string.Empty);
-                areaNode = node.AppendChild(areaTempNode);
+                var newAreaNode = doc.CreateNode(XmlNodeType.Element, "FactBoxArea", string.Empty);
+                areaNode = node.AppendChild(newAreaNode);
             }
             else
             {
-                var tempAreaNode = findNodeByName(node, "FactBoxArea");
-                if(tempAreaNode == null)
+                var existingAreaNode = findNodeByName(node, "FactBoxArea");
+                if(existingAreaNode == null)
                 {
-                    var areaTempNode = doc.CreateNode(XmlNodeType.Element, "FactBoxArea", string.Empty);
-                    areaNode = node.AppendChild(areaTempNode);
+                    var newAreaNode = doc.CreateNode(XmlNodeType.Element, "FactBoxArea", string.Empty);
+                    areaNode = node.AppendChild(newAreaNode);
                 }
                 else
                 {
-                    areaNode = tempAreaNode;
+                    areaNode = existingAreaNode;
                 }                                
             }
             return areaNode;
@@ -326,20 +323,20 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
             // Uses the same find-or-append pattern for Controls directly under the Page.
             if (!node.HasChildNodes)
             {
-                var cTempNode = doc.CreateNode(XmlNodeType.Element, "Controls", string.Empty);
-                controlNode = node.AppendChild(cTempNode);
+                var newControlNode = doc.CreateNode(XmlNodeType.Element, "Controls", string.Empty);
+                controlNode = node.AppendChild(newControlNode);
             }
             else
             {
-                var tempcontNode = findNodeByName(node, "Controls");
-                if(tempcontNode == null)
+                var existingControlNode = findNodeByName(node, "Controls");
+                if(existingControlNode == null)
                 {
-                    var cTempNode = doc.CreateNode(XmlNodeType.Element, "Controls", string.Empty);
-                    controlNode = node.AppendChild(cTempNode);
+                    var newControlNode = doc.CreateNode(XmlNodeType.Element, "Controls", string.Empty);
+                    controlNode = node.AppendChild(newControlNode);
                 }
                 else
                 {
-                    controlNode = tempcontNode;
+                    controlNode = existingControlNode;
                 }                                
             }
             return controlNode;

@@ -156,13 +156,13 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     continue;
                 }
 
-                object obj = propDesc.GetValue(navObject);
+                object value = propDesc.GetValue(navObject);
 
                 // Null values are skipped. A source with null collections therefore leaves this
                 // new object's collections at their initial null.
-                if (obj != null)
+                if (value != null)
                 {
-                    propDesc.SetValue(this, obj);
+                    propDesc.SetValue(this, value);
                 }
             }
         }
@@ -275,11 +275,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
 
                 // A null value never overwrites. A source whose collections are null keeps this
                 // object's current collections, and the same holds for a null TFS.
-                object obj = propDesc.GetValue(navObject);
+                object value = propDesc.GetValue(navObject);
 
-                if (obj != null)
+                if (value != null)
                 {
-                    propDesc.SetValue(this, obj);
+                    propDesc.SetValue(this, value);
                 }
             }
         }

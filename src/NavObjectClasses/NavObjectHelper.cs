@@ -21,7 +21,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses {
             // Remove [
             if (line.StartsWith("OBJECT [")) {
                 line = line.Replace("OBJECT [", "OBJECT ");
-                line = line.Remove(line.Count()-2, 2);
+                line = line.Remove(line.Length - 2, 2);
             }
 
             // Each test is a case-insensitive prefix match on "OBJECT " plus the type's string
