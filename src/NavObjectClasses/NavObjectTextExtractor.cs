@@ -1204,9 +1204,9 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     string type;
                     if (parts[3].Contains("["))
                     {
-                        var e = parts[3].Split(new[] { "[" }, StringSplitOptions.None);
-                        type = e[0];
-                        size = e[1].Replace("]", string.Empty).Replace(";", string.Empty);
+                        var bracketParts = parts[3].Split(new[] { "[" }, StringSplitOptions.None);
+                        type = bracketParts[0];
+                        size = bracketParts[1].Replace("]", string.Empty).Replace(";", string.Empty);
                     }
                     else
                     {
@@ -1245,11 +1245,11 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             else if (parts[1].Contains("["))
             {
                 // "ttext[20];"
-                var e = parts[1].Split(new[] { "[" }, StringSplitOptions.None);
+                var bracketParts = parts[1].Split(new[] { "[" }, StringSplitOptions.None);
                 // A bracketed type without spaces, such as Text[50];, gives type Text and length
                 // 50.
-                typeName = e[0];
-                size = e[1].Replace("]", string.Empty).Replace(";", string.Empty);
+                typeName = bracketParts[0];
+                size = bracketParts[1].Replace("]", string.Empty).Replace(";", string.Empty);
             }
             else
             {
